@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class eachHolesForce : MonoBehaviour {
+	
+	//gola deligine carpinca hizini sıfırlıyor...
+	//aynı zamanda ustune bir de asagi yercekimi ivmesi veriyor...
+	void OnTriggerEnter(Collider collision)
+	{
+		//objenin tagi ballTag ise yani o bir top ise
+		//veya objenin adı gola ise (yani golun kendisi deligin dısından carpmissa)
+		if((collision.collider.tag=="ballTag")||(collision.collider.name=="gola")){
+			if(collision.rigidbody.velocity.magnitude>=70){
+				//eger topun hızı 70den fazla ise delige alacagımız etkiyi iptal ediyoruz.
+			}else{
+				collision.rigidbody.velocity=new Vector3(0,0,0);
+				collision.rigidbody.angularVelocity=new Vector3(0,0,0);
+				var a = -15;
+				Vector3 i = collision.rigidbody.velocity;
+				i.y = a;
+				collision.rigidbody.velocity = i;
+			}//end of else
+		}//end of if tag ballTag
+	}
+
+}
