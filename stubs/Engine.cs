@@ -186,12 +186,13 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in behaviours.ToList())
 				if (!mb.started && Live(mb)) { mb.started = true; Send(mb, "Start"); }
 
+			// A contact ends, without a message, once either collider is off.
+			contacts.RemoveAll(c => !Usable(c.a) || !Usable(c.b));
 			foreach (var (a, b) in contacts.ToList())
-				if (Usable(a) && Usable(b))
-				{
-					SendToObject(b.gameObject, "OnTriggerStay", a);
-					SendToObject(a.gameObject, "OnTriggerStay", b);
-				}
+			{
+				SendToObject(b.gameObject, "OnTriggerStay", a);
+				SendToObject(a.gameObject, "OnTriggerStay", b);
+			}
 
 			foreach (MonoBehaviour mb in behaviours.ToList())
 				if (mb.started && Live(mb)) Send(mb, "Update");

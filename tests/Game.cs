@@ -20,9 +20,10 @@ public class Game
 		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 		.Select(f => (f, f.GetValue(null))).ToList();
 
-	public Game()
+	/// <summary>A new run of the program; it keeps the saved values of the last run if asked to.</summary>
+	public Game(bool keepSaved = false)
 	{
-		PlayerPrefs.Clear();
+		if (!keepSaved) PlayerPrefs.Clear();
 		foreach (var (field, value) in initialStatics) field.SetValue(null, value);
 		player = new Player();
 	}

@@ -262,7 +262,9 @@ public class JobTests
 	[Fact]
 	public void Job16_PocketingACoinInEachMode()
 	{
-		var game = new Game().TimeTrial().Strike().Pot(12);
+		var game = new Game().TimeTrial().Pot(12);
+		Assert.Equal("0", Hud("Score"));
+		game.Strike().Pot(12);
 		Assert.Equal(("250", "04:08"), (Hud("Score"), Hud("Time ")));
 		Assert.True(Shows("2"));
 		Assert.False(Shown("12"));
@@ -368,7 +370,9 @@ public class JobTests
 		Assert.Equal(200, Control("FOUL\nStriker Pocketed").Rect.y, 0);
 		game.Do("wait 2");
 		Assert.False(Shows("FOUL\nStriker Pocketed"));
-		game.Do("rest", "wait 0.1").Strike().Do("enter gola holesTrigger", "wait 1", "click 555 230", "wait 1");
+		game.Do("rest", "wait 0.1").Strike().Do("enter gola holesTrigger", "wait 1");
+		Assert.True(Shows("FOUL\nStriker Pocketed"));
+		game.Do("click 555 230", "wait 1");
 		Assert.False(Shows("FOUL\nStriker Pocketed"));
 	}
 
