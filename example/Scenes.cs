@@ -55,7 +55,7 @@ public static class Scenes
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent.transform;
 		go.transform.localPosition = Vector3.zero;
-		go.AddComponent<Collider>().isTrigger = true;
+		go.AddComponent<Collider>();
 		return go;
 	}
 
@@ -87,14 +87,14 @@ public static class Scenes
 			Body("" + outer[i], Ring(3.2f, i * 30f + 15f), 1.5f, CoinLayer).tag = "ballTag";
 
 		GameObject holes = new GameObject("holesTrigger");
-		holes.AddComponent<Collider>().isTrigger = true;
+		holes.AddComponent<Collider>();
 		holes.AddComponent<holesTrigger>();
 		holes.AddComponent<raycastCol>();
 		for (int i = 0; i < 4; i++)
 		{
 			GameObject pocket = new GameObject("pocket" + (i + 1));
 			pocket.transform.position = new Vector3(i % 2 == 0 ? -14 : 14, 0, i < 2 ? -14 : 14);
-			pocket.AddComponent<Collider>().isTrigger = true;
+			pocket.AddComponent<Collider>();
 			pocket.AddComponent<eachHolesForce>();
 		}
 	}

@@ -18,7 +18,6 @@ namespace UnityEngine
 		/// <summary>What happened since the last TakeEvents: scenes loaded, addresses opened, sounds, quit.</summary>
 		static readonly List<string> events = new List<string>();
 		public static bool quit { get; internal set; }
-		public static string currentScene { get; private set; }
 
 		internal static string pendingScene;
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -38,7 +37,7 @@ namespace UnityEngine
 
 		public static void CloseKeyboard()
 		{
-			if (keyboard is iPhoneKeyboard k) { k.active = false; k.done = true; }
+			if (keyboard is iPhoneKeyboard k) k.active = false;
 		}
 
 		internal static void Log(string message) => events.Add(message);
@@ -71,7 +70,6 @@ namespace UnityEngine
 			foreach (GameObject go in GameObject.all.Where(g => g.transform.parent == null && !g.keepOnLoad).ToList())
 				Destroy(go);
 			pendingScene = null;
-			currentScene = scene;
 			Time.timeSinceLevelLoad = 0;
 			int first = behaviours.Count;
 			scenes[scene]();

@@ -61,7 +61,6 @@ namespace UnityEngine
 		public AudioSource audio => GetComponent<AudioSource>();
 
 		public void SetActive(bool value) => active = value;
-		public bool activeSelf => active;
 		public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		/// <summary>An active object by name, or by a "parent/child" path.</summary>
@@ -189,7 +188,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 	}
 
 	public class Collision

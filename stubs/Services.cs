@@ -150,7 +150,6 @@ namespace UnityEngine
 		public static bool hideInput { get; set; }
 		public string text { get; set; }
 		public bool active { get; internal set; }
-		public bool done { get; internal set; }
 
 		public static iPhoneKeyboard Open(string text, iPhoneKeyboardType keyboardType, bool autocorrection, bool multiline, bool secure, bool alert)
 		{
