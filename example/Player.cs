@@ -22,7 +22,8 @@ public class Player
 		for (int n = Math.Max(1, (int)Math.Round(seconds * 60)); n > 0 && !Engine.quit; n--) Engine.Frame();
 	}
 
-	static void Pointer(bool down, float x, float y)
+	/// <summary>Puts the pointer down or up at a point, then runs one frame.</summary>
+	public static void Pointer(bool down, float x, float y)
 	{
 		Engine.pointerDown = down;
 		Engine.pointerAt = new Vector2(x, y);

@@ -64,12 +64,7 @@ public class Game
 	public Game Turn(params int[] coins) => Strike().Pot(coins).Do("rest", "wait 0.1");
 
 	/// <summary>Holds the pointer at a point for one frame, or lets it go.</summary>
-	public static void Hold(float x, float y, bool down = true)
-	{
-		Engine.pointerDown = down;
-		Engine.pointerAt = new Vector2(x, y);
-		Engine.Frame();
-	}
+	public static void Hold(float x, float y, bool down = true) => Player.Pointer(down, x, y);
 
 	public static List<GuiControl> Gui => Engine.Gui.ToList();
 	public static bool Shows(string text) => Gui.Any(c => c.Text == text);
@@ -86,6 +81,9 @@ public class Game
 
 	/// <summary>A clock text such as "03:58" in seconds.</summary>
 	public static int Seconds(string clock) => int.Parse(clock.Substring(0, 2)) * 60 + int.Parse(clock.Substring(3));
+
+	/// <summary>Where the rules text is drawn.</summary>
+	public static Rect RulesText => Gui.First(c => c.Text.StartsWith("\nPot as many coins")).Rect;
 
 	public static GameObject Obj(string name) => GameObject.Find(name);
 	public static bool Shown(string name) => Obj(name).renderer.enabled;

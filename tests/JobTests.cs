@@ -119,8 +119,6 @@ public class JobTests
 		Assert.Contains("* opened: http://twitter.com/weltaria\n", game.Output);
 	}
 
-	static Rect RulesText => Gui.First(c => c.Text.StartsWith("\nPot as many coins")).Rect;
-
 	[Fact]
 	public void Job08_RulesScrollWithMomentumAndEaseBack()
 	{

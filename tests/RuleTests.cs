@@ -162,7 +162,7 @@ public class MenuRules
 		var game = new Game().Menu().Do("click 890 535", "wait 0.5");
 		for (int i = 0; i < 6; i++) game.Do("drag 500 550 500 100 0.2");
 		game.Do("wait 3");
-		Assert.Equal(104 - 1120, Gui.First(c => c.Text.StartsWith("\nPot")).Rect.y, 0);
+		Assert.Equal(104 - 1120, RulesText.y, 0);
 		Assert.InRange(Control("scrollbar-front").Rect.y, 410, 420);
 	}
 
