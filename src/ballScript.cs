@@ -1468,13 +1468,13 @@ public class ballScript : UnityEngine.MonoBehaviour
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 60 * mul), (float)(22 * mul), (float)(150 * mul), (float)(20 * mul)), string.Empty + curTime, mainMenu.leftAlignBigText);
 		mainMenu.leftAlignBigText.normal.textColor = new UnityEngine.Color(1f, 1f, 1f, 1f);
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 140 * mul), (float)(7 * mul), (float)(150 * mul), (float)(20 * mul)), "Multiplier ", mainMenu.leftAlignText);
-		int num = UnityScript.Lang.UnityBuiltins.parseInt(timeTrialScoreMultiplier * 10f);
+		int num = UnityScript.Lang.UnityBuiltins.parseInt(timeTrialScoreMultiplier * 10f + 0.5f);
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 140 * mul), (float)(22 * mul), (float)(150 * mul), (float)(20 * mul)), string.Empty + (float)((float)num / 10f) + "x", mainMenu.leftAlignBigText);
 		if (backToBackPots <= 0)
 		{
 			return;
 		}
-		for (i = 0; i < backToBackPots; i++)
+		for (i = 0; i < backToBackPots && i < btbBallsPottedArray.Length; i++)
 		{
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((152 + i * 29) * mul), (float)(13 * mul), (float)(22 * mul), (float)(22 * mul)), btbBallsTex[UnityScript.Lang.UnityBuiltins.parseInt(btbBallsPottedArray[i] + string.Empty) - 1]);
 		}
@@ -2125,6 +2125,10 @@ public class ballScript : UnityEngine.MonoBehaviour
 			score = (int)((float)score + 250f * timeTrialScoreMultiplier);
 			timeTrialTime += 10;
 			backToBackPots++;
+			if (backToBackPots > btbBallsPottedArray.Length)
+			{
+				break;
+			}
 			if (ballName < 10)
 			{
 				btbBallsPottedArray[backToBackPots - 1] = 1;

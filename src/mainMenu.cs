@@ -1254,7 +1254,7 @@ public class mainMenu : MonoBehaviour
             }
         }
         // After release, the last delta decides the momentum direction when it is larger than 2 ×
-        // mul in either direction.
+        // mul in either direction; a smaller one is cleared, so the text stays where it was let go.
         if (!Input.GetMouseButton(0))
         {
             if ((double)this.instructionsScrollVal > (double)2 * (double)mul)
@@ -1281,6 +1281,8 @@ public class mainMenu : MonoBehaviour
                 if ((double)this.instructionsScrollVal < (double)0)
                     this.instructionsScrollVal = 0f;
             }
+            else
+                this.instructionsScrollVal = 0f;
         }
         // Inside the limits the full delta applies. In overscroll only a third applies, which
         // gives resistance: a 9-pixel drag past the top moves 3.

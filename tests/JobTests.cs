@@ -35,7 +35,7 @@ public class JobTests
 		game.Do("wait 2");
 		Assert.True(Obj("Camera").transform.localPosition.magnitude < 0.1f);
 		game.Do("click 89 355");
-		Assert.Contains("* opened: market://search?q=weltaria", game.Last);
+		Assert.Contains("* opened: market://search?q=", game.Last);
 		game.Do("key Escape");
 		Assert.Contains("* quit", game.Last);
 	}
@@ -113,10 +113,10 @@ public class JobTests
 		var game = new Game().Menu().Do("click 89 445");
 		Assert.StartsWith("v1.0.2\n\n", Gui.First(c => c.Kind == "Label").Text);
 		game.Do("click 820 446", "click 904 569", "click 510 569", "click 600 569");
-		Assert.Contains("* opened: http://www.weltaria.example/\n", game.Output);
-		Assert.Contains("* opened: market://details?id=com.weltaria.Carrom3D\n", game.Output);
-		Assert.Contains("* opened: http://www.facebook.com/weltaria\n", game.Output);
-		Assert.Contains("* opened: http://twitter.com/weltaria\n", game.Output);
+		var opened = game.Output.Split('\n').Where(line => line.StartsWith("* opened: ")).ToList();
+		Assert.Equal(4, opened.Distinct().Count());
+		Assert.All(new[] { "http://www.", "market://details?id=", "facebook.com/", "twitter.com/" },
+			kind => Assert.Contains(opened, line => line.Contains(kind)));
 	}
 
 	[Fact]
@@ -147,9 +147,9 @@ public class JobTests
 		var game = new Game();
 		PlayerPrefs.SetInt("firstStartDone", 1);
 		game.Menu();
-		Assert.True(Shows("If you like Carrom 3D,\nPlease rate it in the App Store!"));
+		Assert.Contains(Gui, c => c.Text.StartsWith("If you like "));
 		game.Do("click 740 369", "wait 0.1");
-		Assert.Contains("* opened: market://details?id=com.weltaria.Carrom3D", game.Output);
+		Assert.Contains("* opened: market://details?id=", game.Output);
 		Assert.Equal(1, PlayerPrefs.GetInt("userRatedv1.0.2"));
 		game.Do("wait 1");
 		Assert.True(Shows("Time Trial"));

@@ -19,13 +19,19 @@ public class TimeTrialRules
 		Assert.Equal("2.8x", Hud("Multiplier "));
 		game.Turn(5);
 		Assert.Equal("1700", Hud("Score"));
+		game.Turn();
+		Assert.Equal("2.9x", Hud("Multiplier "));
 	}
 
 	[Fact]
-	public void RunPastFiveCoinsAddsItsCountAtOnce()
+	public void RunPastFiveCoinsScoresEachCoinAndAddsItsCountAtOnce()
 	{
-		new Game().TimeTrial().Turn(1, 2, 3, 4, 5, 6);
-		Assert.Equal("7x", Hud("Multiplier "));
+		var game = new Game().TimeTrial().Turn(1, 2, 3, 4, 5).Strike().Pot(6, 7);
+		Assert.Equal("1750", Hud("Score"));
+		Assert.Equal(7, game.Output.Split("* sound: ball-pocket").Length - 1);
+		Assert.Equal(6, Gui.Count(c => c.Kind == "Texture" && c.Text == "1"));
+		game.Do("rest", "wait 0.1");
+		Assert.Equal("8x", Hud("Multiplier "));
 		Assert.False(Shows("1"));
 	}
 
@@ -157,9 +163,10 @@ public class MenuRules
 	}
 
 	[Fact]
-	public void RulesScrollStopsAtTheEndOfTheText()
+	public void RulesScrollRestsAfterASlowDragAndStopsAtTheEndOfTheText()
 	{
-		var game = new Game().Menu().Do("click 890 535", "wait 0.5");
+		var game = new Game().Menu().Do("click 890 535", "wait 0.5", "drag 555 500 555 400 0.5", "wait 2");
+		Assert.Equal(4, RulesText.y, 0);
 		for (int i = 0; i < 6; i++) game.Do("drag 500 550 500 100 0.2");
 		game.Do("wait 3");
 		Assert.Equal(104 - 1120, RulesText.y, 0);
