@@ -69,6 +69,10 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in GameObject.all.Where(g => g.transform.parent == null && !g.keepOnLoad).ToList())
 				Destroy(go);
+			behaviours.RemoveAll(b => b.destroyed);
+			coroutines.RemoveAll(c => c.owner.destroyed);
+			invokes.RemoveAll(i => i.owner.destroyed);
+			contacts.RemoveAll(c => c.a.destroyed || c.b.destroyed);
 			pendingScene = null;
 			Time.timeSinceLevelLoad = 0;
 			int first = behaviours.Count;
@@ -81,6 +85,7 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Marks the object, its children and their components destroyed; Load then drops their timers and contacts.</summary>
 		static void Destroy(GameObject go)
 		{
 			foreach (GameObject child in GameObject.all.Where(g => g.transform.parent == go.transform).ToList())
@@ -88,10 +93,6 @@ namespace UnityEngine
 			go.destroyed = true;
 			GameObject.all.Remove(go);
 			foreach (Component c in go.components) c.destroyed = true;
-			behaviours.RemoveAll(b => b.destroyed);
-			coroutines.RemoveAll(c => c.owner.destroyed);
-			invokes.RemoveAll(i => i.owner.destroyed);
-			contacts.RemoveAll(c => c.a.destroyed || c.b.destroyed);
 		}
 
 		static bool Live(MonoBehaviour mb) => !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy;
