@@ -38,6 +38,9 @@ public class Game
 		return this;
 	}
 
+	/// <summary>The printed lines so far that start with the given text.</summary>
+	public IEnumerable<string> Lines(string start) => Output.Split('\n').Where(line => line.StartsWith(start));
+
 	public Game Menu() => Do("key Space", "wait 3");
 	public Game TimeTrial() => Menu().Do("click 890 175", "wait 1");
 	public Game TwoPlayers() => Menu().Do("click 890 335", "click 930 575", "wait 1");

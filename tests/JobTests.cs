@@ -113,7 +113,7 @@ public class JobTests
 		var game = new Game().Menu().Do("click 89 445");
 		Assert.StartsWith("v1.0.2\n\n", Gui.First(c => c.Kind == "Label").Text);
 		game.Do("click 820 446", "click 904 569", "click 510 569", "click 600 569");
-		var opened = game.Output.Split('\n').Where(line => line.StartsWith("* opened: ")).ToList();
+		var opened = game.Lines("* opened: ").ToList();
 		Assert.Equal(4, opened.Distinct().Count());
 		Assert.All(new[] { "http://www.", "market://details?id=", "facebook.com/", "twitter.com/" },
 			kind => Assert.Contains(opened, line => line.Contains(kind)));
@@ -386,9 +386,9 @@ public class JobTests
 	public void Job24_MovingCoinsSoundWhenTheyMeet()
 	{
 		var game = new Game().TimeTrial().Strike().Do("collide gola 12", "wait 0.3", "collide 12 13", "collide gola 12");
-		Assert.Single(game.Output.Split('\n'), l => l.StartsWith("* sound: ball-hit-"));
+		Assert.Single(game.Lines("* sound: ball-hit-"));
 		mainMenu.soundEnabled = false;
 		game.Do("wait 0.3", "collide gola 13");
-		Assert.Single(game.Output.Split('\n'), l => l.StartsWith("* sound: ball-hit-"));
+		Assert.Single(game.Lines("* sound: ball-hit-"));
 	}
 }

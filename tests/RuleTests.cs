@@ -28,7 +28,7 @@ public class TimeTrialRules
 	{
 		var game = new Game().TimeTrial().Turn(1, 2, 3, 4, 5).Strike().Pot(6, 7);
 		Assert.Equal("1750", Hud("Score"));
-		Assert.Equal(7, game.Output.Split("* sound: ball-pocket").Length - 1);
+		Assert.Equal(7, game.Lines("* sound: ball-pocket").Count());
 		Assert.Equal(6, Gui.Count(c => c.Kind == "Texture" && c.Text == "1"));
 		game.Do("rest", "wait 0.1");
 		Assert.Equal("8x", Hud("Multiplier "));
