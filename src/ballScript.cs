@@ -170,6 +170,8 @@ public class ballScript : UnityEngine.MonoBehaviour
 
 	private bool showChallengeWin;
 
+	private bool lastChallengeLevelWon;
+
 	private UnityEngine.AudioClip ballPocketSound;
 
 	private UnityEngine.Vector2[][] challEnemy_ballPosArr = new UnityEngine.Vector2[][]
@@ -1789,7 +1791,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 		float num5 = (color5.a = num4);
 		UnityEngine.Color color6 = (UnityEngine.GUI.color = color5);
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - challengeComlplete.width >> 1), challengeComTexYpos, challengeComlplete.width, challengeComlplete.height), challengeComlplete);
-		if (mainMenu.curChallengeLevel < mainMenu.challengeLevelCount - 1 && UnityEngine.GUI.Button(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 125 * mul), (float)(150 * mul), (float)(250 * mul), (float)(50 * mul)), "Next Level", mainMenu.buttonStyle))
+		if (!lastChallengeLevelWon && UnityEngine.GUI.Button(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 125 * mul), (float)(150 * mul), (float)(250 * mul), (float)(50 * mul)), "Next Level", mainMenu.buttonStyle))
 		{
 			loading = true;
 			cameraObjTransform.parent = null;
@@ -2177,7 +2179,10 @@ public class ballScript : UnityEngine.MonoBehaviour
 		}
 		yield return new UnityEngine.WaitForSeconds(0.3f);
 		raycastCol.disableCol = false;
-		saveTotalGamesPlayed();
+		if (mainMenu.gameMode != GAME_MODE.SINGLE_PLAYER_TIME_TRIAL)
+		{
+			saveTotalGamesPlayed();
+		}
 	}
 
 	public virtual void finishTwoPlayerGame()
@@ -2275,6 +2280,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 			if (mainMenu.curChallengeLevel > mainMenu.challengeLevelCount - 1)
 			{
 				mainMenu.curChallengeLevel = mainMenu.challengeLevelCount - 1;
+				lastChallengeLevelWon = true;
 			}
 			if (mainMenu.curChallengeLevel > UnityEngine.PlayerPrefs.GetInt("curChallengeLevel"))
 			{

@@ -7,7 +7,7 @@ public class golaTrigger : MonoBehaviour {
 	//hatta ustüne top koyulması engelleniyor...
 	
 	//icinde collisiondan baska top varsa... cikana kadar renderi kapatma isi beklemeli...
-	private bool collidingAnother;
+	private Collider collidingAnother;
 	
 	private GameObject golaErrorObj;
 	
@@ -44,10 +44,10 @@ public class golaTrigger : MonoBehaviour {
 
 	void OnTriggerStay(Collider collision) {
 		if(ballScript.ballIsStanding){
-			collidingAnother=false;
+			collidingAnother=null;
 			//eger objenin tagi ballTag ise -yani efendim topsa..
 			if(collision.collider.tag=="ballTag"){
-				collidingAnother=true;
+				collidingAnother=collision;
 			}else{}
 		}else{}
 	}//end of ontriggerstay
@@ -56,7 +56,7 @@ public class golaTrigger : MonoBehaviour {
 		if(ballScript.ballIsStanding){
 			//eger objenin tagi ballTag ise -yani efendim topsa..
 		if(collision.collider.tag=="ballTag"){
-				if(!collidingAnother){
+				if(!collidingAnother || collidingAnother==collision){
 					ballScript.strikerPlaceble=true;
 					
 					//artik golaErrorObj'yu gorunmez hale getiriyoruz...

@@ -200,7 +200,7 @@ public class JobTests
 	[Fact]
 	public void Job12_CoinOnTheStrikerBlocksTheStrike()
 	{
-		var game = new Game().TimeTrial().Do("enter 12 gola/golaError", "enter table/board gola/golaError", "wait 0.1");
+		var game = new Game().TimeTrial().Do("enter table/board gola/golaError", "enter 12 gola/golaError", "enter 13 gola/golaError", "wait 0.1");
 		Assert.True(Control("[strikeBtn_n]").Disabled);
 		Assert.True(Shown("gola/golaError"));
 		float alpha = Obj("gola/golaError").renderer.material.color.a;
@@ -208,6 +208,8 @@ public class JobTests
 		Assert.NotEqual(alpha, Obj("gola/golaError").renderer.material.color.a);
 		Assert.DoesNotContain("cueball-hit", game.Output);
 		game.Do("exit 12 gola/golaError");
+		Assert.True(Control("[strikeBtn_n]").Disabled);
+		game.Do("exit 13 gola/golaError");
 		Assert.False(Control("[strikeBtn_n]").Disabled);
 		Assert.False(Shown("gola/golaError"));
 	}

@@ -43,7 +43,7 @@ public class TimeTrialRules
 		game.Do("wait 0.5");
 		Assert.All(Enumerable.Range(1, 19), c => Assert.True(Shown("" + c)));
 		Assert.Equal(new Vector3(0, 0, 0), Obj("19").transform.position);
-		Assert.Equal((19, 1), (PlayerPrefs.GetInt("totalBallsPocketed"), PlayerPrefs.GetInt("totalGamesPlayed")));
+		Assert.Equal((19, 0), (PlayerPrefs.GetInt("totalBallsPocketed"), PlayerPrefs.GetInt("totalGamesPlayed")));
 	}
 
 	[Fact]
@@ -72,9 +72,9 @@ public class ChallengeRules
 	}
 
 	[Fact]
-	public void LastLevelStaysTheLast()
+	public void SecondToLastLevelLeadsToTheLastWhichStaysTheLast()
 	{
-		var game = new Game().Challenge(29);
+		var game = new Game().Challenge(28).Strike().Pot(10, 11, 12, 13, 14, 15, 16, 17).Do("wait 1", "click 555 350", "wait 1");
 		Assert.Equal("30", Hud("Level"));
 		game.Strike().Pot(10, 11, 12, 13, 14, 15, 16, 17, 18).Do("wait 1");
 		Assert.True(Shows("challengeComlplete"));
