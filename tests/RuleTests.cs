@@ -190,6 +190,7 @@ public class MenuRules
 	public void SoundAndMusicAreRestoredOnTheNextStart()
 	{
 		new Game().Menu().Do("click 890 455", "wait 1", "click 555 215", "click 555 305", "click 555 305", "click 555 305");
+		UnityEngine.Random.source = new System.Random(0); // its first draw, 14, asks for no rating
 		new Game(keepSaved: true).Menu().Do("click 890 455", "wait 1");
 		Assert.True(Shows("Sound FX:  OFF") && Shows("Music: 25%"));
 		Assert.Equal(0.25f, Obj("music").audio.volume);
