@@ -874,10 +874,9 @@ public class ballScript : UnityEngine.MonoBehaviour
 				continue;
 			}
 			ballsArray[i].renderer.enabled = false;
-			int num = 100;
 			UnityEngine.Vector3 position = ballsArray[i].transform.position;
-			float num2 = (position.x = num);
-			UnityEngine.Vector3 vector2 = (ballsArray[i].transform.position = position);
+			position.x = 100;
+			ballsArray[i].transform.position = position;
 		}
 		if (mainMenu.gameMode == GAME_MODE.SINGLE_PLAYER_CHALLENGE)
 		{
@@ -919,8 +918,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 		{
 			ballPocketSound = (UnityEngine.AudioClip)UnityEngine.Resources.Load("sounds/ball-pocket");
 		}
-		float num3 = (float)mainMenu.musicVol;
-		startup.musicObj.audio.volume = num3 / 20f;
+		startup.musicObj.audio.volume = mainMenu.musicVol / 20f;
 	}
 
 	public virtual void Update()
@@ -1139,23 +1137,19 @@ public class ballScript : UnityEngine.MonoBehaviour
 		}
 		if (ballInHand)
 		{
-			float num = 0f + strikerPos;
 			UnityEngine.Vector3 position = thisTransform.position;
-			float num2 = (position.x = num);
-			UnityEngine.Vector3 vector = (thisTransform.position = position);
-			float x = thisTransform.position.x;
+			position.x = strikerPos;
+			thisTransform.position = position;
 			UnityEngine.Vector3 position2 = ballInHandIndicatorObj.transform.position;
-			float num3 = (position2.x = x);
-			UnityEngine.Vector3 vector2 = (ballInHandIndicatorObj.transform.position = position2);
-			float z = thisTransform.position.z;
+			position2.x = thisTransform.position.x;
+			ballInHandIndicatorObj.transform.position = position2;
 			UnityEngine.Vector3 position3 = ballInHandIndicatorObj.transform.position;
-			float num4 = (position3.z = z);
-			UnityEngine.Vector3 vector3 = (ballInHandIndicatorObj.transform.position = position3);
-			float num5 = ballInHandIndicatorObj.transform.localRotation.eulerAngles.y + 50f * UnityEngine.Time.deltaTime;
+			position3.z = thisTransform.position.z;
+			ballInHandIndicatorObj.transform.position = position3;
 			UnityEngine.Quaternion localRotation = ballInHandIndicatorObj.transform.localRotation;
 			UnityEngine.Vector3 eulerAngles = localRotation.eulerAngles;
-			float num6 = (eulerAngles.y = num5);
-			UnityEngine.Vector3 vector4 = (localRotation.eulerAngles = eulerAngles);
+			eulerAngles.y = ballInHandIndicatorObj.transform.localRotation.eulerAngles.y + 50f * UnityEngine.Time.deltaTime;
+			localRotation.eulerAngles = eulerAngles;
 			ballInHandIndicatorObj.transform.localRotation = localRotation;
 			ballInHandIndicatorObj.transform.localScale = new UnityEngine.Vector3(UnityEngine.Mathf.PingPong(UnityEngine.Time.time * 2f, 1.8f) + 3.5f, UnityEngine.Mathf.PingPong(UnityEngine.Time.time * 2f, 1.8f) + 3.5f, 1f);
 		}
@@ -1205,39 +1199,33 @@ public class ballScript : UnityEngine.MonoBehaviour
 			if (cameraObjTransform.IsChildOf(cameraParentObjTransform))
 			{
 				cameraObjTransform.localPosition = UnityEngine.Vector3.SmoothDamp(cameraObjTransform.localPosition, new UnityEngine.Vector3(0f, 3f, -7f - cameraY / 2.4f), ref camSmoothPosVel, 0.3f);
-				float num7 = UnityEngine.Mathf.SmoothDampAngle(cameraObjTransform.localRotation.eulerAngles.x, 0f, ref camSmoothRotVel.x, 0.3f);
 				UnityEngine.Quaternion localRotation2 = cameraObjTransform.localRotation;
 				UnityEngine.Vector3 eulerAngles2 = localRotation2.eulerAngles;
-				float num8 = (eulerAngles2.x = num7);
-				UnityEngine.Vector3 vector5 = (localRotation2.eulerAngles = eulerAngles2);
+				eulerAngles2.x = UnityEngine.Mathf.SmoothDampAngle(cameraObjTransform.localRotation.eulerAngles.x, 0f, ref camSmoothRotVel.x, 0.3f);
+				localRotation2.eulerAngles = eulerAngles2;
 				cameraObjTransform.localRotation = localRotation2;
-				float num9 = UnityEngine.Mathf.SmoothDampAngle(cameraObjTransform.localRotation.eulerAngles.y, 0f, ref camSmoothRotVel.y, 0.3f);
 				UnityEngine.Quaternion localRotation3 = cameraObjTransform.localRotation;
 				UnityEngine.Vector3 eulerAngles3 = localRotation3.eulerAngles;
-				float num10 = (eulerAngles3.y = num9);
-				UnityEngine.Vector3 vector6 = (localRotation3.eulerAngles = eulerAngles3);
+				eulerAngles3.y = UnityEngine.Mathf.SmoothDampAngle(cameraObjTransform.localRotation.eulerAngles.y, 0f, ref camSmoothRotVel.y, 0.3f);
+				localRotation3.eulerAngles = eulerAngles3;
 				cameraObjTransform.localRotation = localRotation3;
-				float num11 = UnityEngine.Mathf.SmoothDampAngle(cameraObjTransform.localRotation.eulerAngles.z, 0f, ref camSmoothRotVel.z, 0.3f);
 				UnityEngine.Quaternion localRotation4 = cameraObjTransform.localRotation;
 				UnityEngine.Vector3 eulerAngles4 = localRotation4.eulerAngles;
-				float num12 = (eulerAngles4.z = num11);
-				UnityEngine.Vector3 vector7 = (localRotation4.eulerAngles = eulerAngles4);
+				eulerAngles4.z = UnityEngine.Mathf.SmoothDampAngle(cameraObjTransform.localRotation.eulerAngles.z, 0f, ref camSmoothRotVel.z, 0.3f);
+				localRotation4.eulerAngles = eulerAngles4;
 				cameraObjTransform.localRotation = localRotation4;
 			}
 			if (ballIsStanding)
 			{
-				float num13 = UnityEngine.Mathf.SmoothDamp(cameraParentObjTransform.position.x, thisTransform.position.x, ref smoothVelocity.x, 0.3f);
 				UnityEngine.Vector3 position4 = cameraParentObjTransform.position;
-				float num14 = (position4.x = num13);
-				UnityEngine.Vector3 vector8 = (cameraParentObjTransform.position = position4);
-				float num15 = UnityEngine.Mathf.SmoothDamp(cameraParentObjTransform.position.y, thisTransform.position.y, ref smoothVelocity.y, 0.3f);
+				position4.x = UnityEngine.Mathf.SmoothDamp(cameraParentObjTransform.position.x, thisTransform.position.x, ref smoothVelocity.x, 0.3f);
+				cameraParentObjTransform.position = position4;
 				UnityEngine.Vector3 position5 = cameraParentObjTransform.position;
-				float num16 = (position5.y = num15);
-				UnityEngine.Vector3 vector9 = (cameraParentObjTransform.position = position5);
-				float num17 = UnityEngine.Mathf.SmoothDamp(cameraParentObjTransform.position.z, thisTransform.position.z, ref smoothVelocity.z, 0.3f);
+				position5.y = UnityEngine.Mathf.SmoothDamp(cameraParentObjTransform.position.y, thisTransform.position.y, ref smoothVelocity.y, 0.3f);
+				cameraParentObjTransform.position = position5;
 				UnityEngine.Vector3 position6 = cameraParentObjTransform.position;
-				float num18 = (position6.z = num17);
-				UnityEngine.Vector3 vector10 = (cameraParentObjTransform.position = position6);
+				position6.z = UnityEngine.Mathf.SmoothDamp(cameraParentObjTransform.position.z, thisTransform.position.z, ref smoothVelocity.z, 0.3f);
+				cameraParentObjTransform.position = position6;
 			}
 		}
 		if (ballIsStanding && showGuide)
@@ -1344,8 +1332,8 @@ public class ballScript : UnityEngine.MonoBehaviour
 					hitTheBall(distance - 9f);
 				}
 				UnityEngine.Color color = UnityEngine.GUI.color;
-				float num = (color.a = ((!strikerPlaceble) ? 0.5f : 1f));
-				UnityEngine.Color color2 = (UnityEngine.GUI.color = color);
+				color.a = strikerPlaceble ? 1f : 0.5f;
+				UnityEngine.GUI.color = color;
 				UnityEngine.GUI.DrawTexture(powerMeter1Rect, powerSliderBG);
 				UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(powerMeter1Rect.x, powerMeter1Rect.y, powerMeter1Rect.width, 20f + (powerMeter1Rect.height - 40f) * powerSliderVal));
 				UnityEngine.GUI.Label(new UnityEngine.Rect(0f, 0f, powerMeter1Rect.width, powerMeter1Rect.height), string.Empty, powerSliderFillStyle);
@@ -1381,15 +1369,13 @@ public class ballScript : UnityEngine.MonoBehaviour
 					mainMenu.leftAlignBigText.alignment = UnityEngine.TextAnchor.UpperLeft;
 				}
 				distance = MIN_STRIKE_POWER + (MAX_STRIKE_POWER - MIN_STRIKE_POWER) * powerSliderVal;
-				float num2 = 0.7f;
 				UnityEngine.Color color3 = UnityEngine.GUI.color;
-				float num3 = (color3.a = num2);
-				UnityEngine.Color color4 = (UnityEngine.GUI.color = color3);
+				color3.a = 0.7f;
+				UnityEngine.GUI.color = color3;
 				UnityEngine.GUI.Label(new UnityEngine.Rect(powerMeter1Rect.x - 4f * (float)mul, powerMeter1Rect.y - (float)(7 * mul), powerMeter1Rect.width, 20f * (float)mul), string.Empty + UnityScript.Lang.UnityBuiltins.parseInt(100f * powerSliderVal), mainMenu.middleAlignTextStyleSmall);
-				float num4 = 1f;
 				UnityEngine.Color color5 = UnityEngine.GUI.color;
-				float num5 = (color5.a = num4);
-				UnityEngine.Color color6 = (UnityEngine.GUI.color = color5);
+				color5.a = 1f;
+				UnityEngine.GUI.color = color5;
 				UnityEngine.GUI.enabled = true;
 			}
 		}
@@ -1397,21 +1383,18 @@ public class ballScript : UnityEngine.MonoBehaviour
 
 	public virtual void updateGuide()
 	{
-		float x = thisTransform.position.x;
 		UnityEngine.Vector3 position = ballLineObjTransform.position;
-		float num3 = (position.x = x);
-		UnityEngine.Vector3 vector = (ballLineObjTransform.position = position);
-		float z = thisTransform.position.z;
+		position.x = thisTransform.position.x;
+		ballLineObjTransform.position = position;
 		UnityEngine.Vector3 position2 = ballLineObjTransform.position;
-		float num4 = (position2.z = z);
-		UnityEngine.Vector3 vector2 = (ballLineObjTransform.position = position2);
+		position2.z = thisTransform.position.z;
+		ballLineObjTransform.position = position2;
 		ballLineObjTransform.rotation = UnityEngine.Quaternion.Euler(270f, cueObjTransform.rotation.eulerAngles.y, 0f);
 		if (UnityEngine.Physics.Raycast(thisTransform.position, cueObjTransform.forward, out lineHit, 100f, ballLineLayerMask.value))
 		{
-			float num5 = lineHit.distance * 2f;
 			UnityEngine.Vector3 localScale = ballLineObjTransform.localScale;
-			float num6 = (localScale.y = num5);
-			UnityEngine.Vector3 vector3 = (ballLineObjTransform.localScale = localScale);
+			localScale.y = lineHit.distance * 2f;
+			ballLineObjTransform.localScale = localScale;
 		}
 	}
 
@@ -1421,11 +1404,11 @@ public class ballScript : UnityEngine.MonoBehaviour
 		for (i = 0; i < chall_ballPosArr[mainMenu.curChallengeLevel].Length; i++)
 		{
 			UnityEngine.Vector3 position = ballsArray[9 + i].transform.position;
-			float num4 = (position.x = chall_ballPosArr[mainMenu.curChallengeLevel][i].x);
-			UnityEngine.Vector3 vector3 = (ballsArray[9 + i].transform.position = position);
+			position.x = chall_ballPosArr[mainMenu.curChallengeLevel][i].x;
+			ballsArray[9 + i].transform.position = position;
 			UnityEngine.Vector3 position2 = ballsArray[9 + i].transform.position;
-			float num5 = (position2.z = chall_ballPosArr[mainMenu.curChallengeLevel][i].y);
-			UnityEngine.Vector3 vector4 = (ballsArray[9 + i].transform.position = position2);
+			position2.z = chall_ballPosArr[mainMenu.curChallengeLevel][i].y;
+			ballsArray[9 + i].transform.position = position2;
 			ballsArray[9 + i].renderer.enabled = true;
 		}
 		if (mainMenu.curChallengeLevel > 0)
@@ -1433,11 +1416,11 @@ public class ballScript : UnityEngine.MonoBehaviour
 			for (i = 0; i < challEnemy_ballPosArr[mainMenu.curChallengeLevel].Length; i++)
 			{
 				UnityEngine.Vector3 position3 = ballsArray[i].transform.position;
-				float num6 = (position3.x = challEnemy_ballPosArr[mainMenu.curChallengeLevel][i].x);
-				UnityEngine.Vector3 vector5 = (ballsArray[i].transform.position = position3);
+				position3.x = challEnemy_ballPosArr[mainMenu.curChallengeLevel][i].x;
+				ballsArray[i].transform.position = position3;
 				UnityEngine.Vector3 position4 = ballsArray[i].transform.position;
-				float num7 = (position4.z = challEnemy_ballPosArr[mainMenu.curChallengeLevel][i].y);
-				UnityEngine.Vector3 vector6 = (ballsArray[i].transform.position = position4);
+				position4.z = challEnemy_ballPosArr[mainMenu.curChallengeLevel][i].y;
+				ballsArray[i].transform.position = position4;
 				ballsArray[i].renderer.enabled = true;
 			}
 		}
@@ -1484,68 +1467,60 @@ public class ballScript : UnityEngine.MonoBehaviour
 
 	public virtual string convertTime(int curTime)
 	{
-		int num = (temp = UnityScript.Lang.UnityBuiltins.parseInt(curTime));
-		int num2 = (minute = temp / 60);
-		int num3 = (sec = temp % 60);
+		temp = curTime;
+		minute = temp / 60;
+		sec = temp % 60;
 		return tempStr = string.Empty + ((minute >= 10) ? string.Empty : "0") + minute + ":" + ((sec >= 10) ? string.Empty : "0") + sec;
 	}
 
 	public virtual void twoPlayerGui()
 	{
-		float num = ((!player1Turn) ? 0.4f : 1f);
 		UnityEngine.Color color = UnityEngine.GUI.color;
-		float num2 = (color.a = num);
-		UnityEngine.Color color2 = (UnityEngine.GUI.color = color);
+		color.a = player1Turn ? 1f : 0.4f;
+		UnityEngine.GUI.color = color;
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(10 * mul), (float)(7 * mul), (float)(150 * mul), (float)(20 * mul)), mainMenu.player1String, mainMenu.leftAlignText);
-		float num3 = 1f;
 		UnityEngine.Color color3 = UnityEngine.GUI.color;
-		float num4 = (color3.a = num3);
-		UnityEngine.Color color4 = (UnityEngine.GUI.color = color3);
-		float num5 = ((!player1Turn) ? 1f : 0.4f);
+		color3.a = 1f;
+		UnityEngine.GUI.color = color3;
 		UnityEngine.Color color5 = UnityEngine.GUI.color;
-		float num6 = (color5.a = num5);
-		UnityEngine.Color color6 = (UnityEngine.GUI.color = color5);
+		color5.a = player1Turn ? 0.4f : 1f;
+		UnityEngine.GUI.color = color5;
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 160 * mul), (float)(7 * mul), (float)(150 * mul), (float)(20 * mul)), mainMenu.player2String, mainMenu.rightAlignText);
-		float num7 = 1f;
 		UnityEngine.Color color7 = UnityEngine.GUI.color;
-		float num8 = (color7.a = num7);
-		UnityEngine.Color color8 = (UnityEngine.GUI.color = color7);
+		color7.a = 1f;
+		UnityEngine.GUI.color = color7;
 		if (whitePotted > 0)
 		{
 			for (i = 0; i < whitePotted; i++)
 			{
-				int num9 = (tempBall = UnityScript.Lang.UnityBuiltins.parseInt(UnityScript.Lang.UnityBuiltins.parseInt(UnityScript.Lang.UnityBuiltins.parseInt(whitePottedArray[i] + string.Empty) - 1) / 9));
+				tempBall = (whitePottedArray[i] - 1) / 9;
 				if (player1_isWhite)
 				{
-					float num10 = ((!player1Turn) ? 0.4f : 1f);
 					UnityEngine.Color color9 = UnityEngine.GUI.color;
-					float num11 = (color9.a = num10);
-					UnityEngine.Color color10 = (UnityEngine.GUI.color = color9);
+					color9.a = player1Turn ? 1f : 0.4f;
+					UnityEngine.GUI.color = color9;
 					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((40 + i * 17) * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[tempBall]);
 					if (queenPotted && queenPottedByP1 && i == whitePotted - 1)
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((40 + (i + 1) * 17) * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[2]);
 					}
-					float num12 = 1f;
 					UnityEngine.Color color11 = UnityEngine.GUI.color;
-					float num13 = (color11.a = num12);
-					UnityEngine.Color color12 = (UnityEngine.GUI.color = color11);
+					color11.a = 1f;
+					UnityEngine.GUI.color = color11;
 				}
 				else
 				{
-					float num14 = ((!player1Turn) ? 1f : 0.4f);
 					UnityEngine.Color color13 = UnityEngine.GUI.color;
-					float num15 = (color13.a = num14);
-					UnityEngine.Color color14 = (UnityEngine.GUI.color = color13);
+					color13.a = player1Turn ? 0.4f : 1f;
+					UnityEngine.GUI.color = color13;
 					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 55 * mul - i * 17 * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[tempBall]);
 					if (queenPotted && !queenPottedByP1 && i == whitePotted - 1)
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 55 * mul - (i + 1) * 17 * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[2]);
 					}
-					float num16 = 1f;
 					UnityEngine.Color color15 = UnityEngine.GUI.color;
-					float num17 = (color15.a = num16);
-					UnityEngine.Color color16 = (UnityEngine.GUI.color = color15);
+					color15.a = 1f;
+					UnityEngine.GUI.color = color15;
 				}
 			}
 		}
@@ -1553,38 +1528,34 @@ public class ballScript : UnityEngine.MonoBehaviour
 		{
 			for (i = 0; i < blackPotted; i++)
 			{
-				int num18 = (tempBall = UnityScript.Lang.UnityBuiltins.parseInt(UnityScript.Lang.UnityBuiltins.parseInt(UnityScript.Lang.UnityBuiltins.parseInt(blackPottedArray[i] + string.Empty) - 1) / 9));
+				tempBall = (blackPottedArray[i] - 1) / 9;
 				if (!player1_isWhite)
 				{
-					float num19 = ((!player1Turn) ? 0.4f : 1f);
 					UnityEngine.Color color17 = UnityEngine.GUI.color;
-					float num20 = (color17.a = num19);
-					UnityEngine.Color color18 = (UnityEngine.GUI.color = color17);
+					color17.a = player1Turn ? 1f : 0.4f;
+					UnityEngine.GUI.color = color17;
 					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((40 + i * 17) * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[tempBall]);
 					if (queenPotted && queenPottedByP1 && i == blackPotted - 1)
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((40 + (i + 1) * 17) * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[2]);
 					}
-					float num21 = 1f;
 					UnityEngine.Color color19 = UnityEngine.GUI.color;
-					float num22 = (color19.a = num21);
-					UnityEngine.Color color20 = (UnityEngine.GUI.color = color19);
+					color19.a = 1f;
+					UnityEngine.GUI.color = color19;
 				}
 				else
 				{
-					float num23 = ((!player1Turn) ? 1f : 0.4f);
 					UnityEngine.Color color21 = UnityEngine.GUI.color;
-					float num24 = (color21.a = num23);
-					UnityEngine.Color color22 = (UnityEngine.GUI.color = color21);
+					color21.a = player1Turn ? 0.4f : 1f;
+					UnityEngine.GUI.color = color21;
 					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 55 * mul - i * 17 * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[tempBall]);
 					if (queenPotted && !queenPottedByP1 && i == blackPotted - 1)
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 55 * mul - (i + 1) * 17 * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[2]);
 					}
-					float num25 = 1f;
 					UnityEngine.Color color23 = UnityEngine.GUI.color;
-					float num26 = (color23.a = num25);
-					UnityEngine.Color color24 = (UnityEngine.GUI.color = color23);
+					color23.a = 1f;
+					UnityEngine.GUI.color = color23;
 				}
 			}
 		}
@@ -1650,8 +1621,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 			{
 				mainMenu.musicVol = 0;
 			}
-			float num = (float)mainMenu.musicVol;
-			startup.musicObj.audio.volume = num / 20f;
+			startup.musicObj.audio.volume = mainMenu.musicVol / 20f;
 			UnityEngine.PlayerPrefs.SetInt("musicVol", mainMenu.musicVol);
 			if (mainMenu.musicVol > 0 && !startup.musicObj.audio.isPlaying)
 			{
@@ -1659,15 +1629,13 @@ public class ballScript : UnityEngine.MonoBehaviour
 			}
 		}
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 190 * mul >> 1), (float)(130 * mul), (float)(190 * mul), (float)(30 * mul)), " Amount of Powder on Board:", mainMenu.leftAlignText);
-		float num2 = 0f;
 		UnityEngine.Color color = UnityEngine.GUI.color;
-		float num3 = (color.a = num2);
-		UnityEngine.Color color2 = (UnityEngine.GUI.color = color);
+		color.a = 0f;
+		UnityEngine.GUI.color = color;
 		mainMenu.powderAmount = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 190 * mul >> 1), (float)(150 * mul), (float)(190 * mul), (float)(35 * mul)), mainMenu.powderAmount, -0.02f, 0.01f);
-		float num4 = 1f;
 		UnityEngine.Color color3 = UnityEngine.GUI.color;
-		float num5 = (color3.a = num4);
-		UnityEngine.Color color4 = (UnityEngine.GUI.color = color3);
+		color3.a = 1f;
+		UnityEngine.GUI.color = color3;
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 190 * mul >> 1), (float)(150 * mul), (float)(190 * mul), (float)(11 * mul)), mainMenu.sliderBackTex);
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((mainMenu.SCREEN_WIDTH - 190 * mul >> 1) + (mainMenu.powderAmount + 0.02f) * 100f / 3f * (162 * mul)), (float)(142 * mul), (float)(28 * mul), (float)(28 * mul)), mainMenu.sliderThumbTex);
 		UnityEngine.GUI.EndGroup();
@@ -1710,15 +1678,13 @@ public class ballScript : UnityEngine.MonoBehaviour
 
 	public virtual void twoPlayerFinishGui()
 	{
-		float num = 0.7f;
 		UnityEngine.Color color = UnityEngine.GUI.color;
-		float num2 = (color.a = num);
-		UnityEngine.Color color2 = (UnityEngine.GUI.color = color);
+		color.a = 0.7f;
+		UnityEngine.GUI.color = color;
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0f, 0f, mainMenu.SCREEN_WIDTH, mainMenu.SCREEN_HEIGHT), startup.blackFill);
-		float num3 = 1f;
 		UnityEngine.Color color3 = UnityEngine.GUI.color;
-		float num4 = (color3.a = num3);
-		UnityEngine.Color color4 = (UnityEngine.GUI.color = color3);
+		color3.a = 1f;
+		UnityEngine.GUI.color = color3;
 		if (_2P_player1won)
 		{
 			UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 200 * mul >> 1), (float)(70 * mul), (float)(200 * mul), (float)(40 * mul)), mainMenu.player1String + " is the Winner", mainMenu.middleAlignBigText);
@@ -1743,15 +1709,13 @@ public class ballScript : UnityEngine.MonoBehaviour
 
 	public virtual void gameOverGui()
 	{
-		float num = 0.7f;
 		UnityEngine.Color color = UnityEngine.GUI.color;
-		float num2 = (color.a = num);
-		UnityEngine.Color color2 = (UnityEngine.GUI.color = color);
+		color.a = 0.7f;
+		UnityEngine.GUI.color = color;
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0f, 0f, mainMenu.SCREEN_WIDTH, mainMenu.SCREEN_HEIGHT), startup.blackFill);
-		float num3 = 1f;
 		UnityEngine.Color color3 = UnityEngine.GUI.color;
-		float num4 = (color3.a = num3);
-		UnityEngine.Color color4 = (UnityEngine.GUI.color = color3);
+		color3.a = 1f;
+		UnityEngine.GUI.color = color3;
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - gameOverText.width >> 1), (float)(50 * mul), gameOverText.width, gameOverText.height), gameOverText);
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 200 * mul >> 1), (float)(mainMenu.SCREEN_HEIGHT - 200 * mul), (float)(200 * mul), (float)(40 * mul)), "Your Score\n" + score, mainMenu.middleAlignBigText);
 		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 125 * mul), (float)(mainMenu.SCREEN_HEIGHT - 130 * mul), (float)(250 * mul), (float)(50 * mul)), "Play Again", mainMenu.buttonStyle))
@@ -1773,23 +1737,20 @@ public class ballScript : UnityEngine.MonoBehaviour
 		challengeComTexYpos += (50f - challengeComTexYpos) / 15f;
 		if (challengeComTexYpos > 0f)
 		{
-			float a = 0.7f * (challengeComTexYpos / 50f);
 			UnityEngine.Color color = UnityEngine.GUI.color;
-			float num = (color.a = a);
-			UnityEngine.Color color2 = (UnityEngine.GUI.color = color);
+			color.a = 0.7f * (challengeComTexYpos / 50f);
+			UnityEngine.GUI.color = color;
 		}
 		else
 		{
-			int num2 = 0;
 			UnityEngine.Color color3 = UnityEngine.GUI.color;
-			float num3 = (color3.a = num2);
-			UnityEngine.Color color4 = (UnityEngine.GUI.color = color3);
+			color3.a = 0;
+			UnityEngine.GUI.color = color3;
 		}
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, mainMenu.SCREEN_WIDTH, mainMenu.SCREEN_HEIGHT), startup.blackFill);
-		float num4 = 1f;
 		UnityEngine.Color color5 = UnityEngine.GUI.color;
-		float num5 = (color5.a = num4);
-		UnityEngine.Color color6 = (UnityEngine.GUI.color = color5);
+		color5.a = 1f;
+		UnityEngine.GUI.color = color5;
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - challengeComlplete.width >> 1), challengeComTexYpos, challengeComlplete.width, challengeComlplete.height), challengeComlplete);
 		if (!lastChallengeLevelWon && UnityEngine.GUI.Button(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 125 * mul), (float)(150 * mul), (float)(250 * mul), (float)(50 * mul)), "Next Level", mainMenu.buttonStyle))
 		{
@@ -1877,38 +1838,33 @@ public class ballScript : UnityEngine.MonoBehaviour
 			cameraObjTransform.parent = null;
 			if (player1Turn)
 			{
-				float num = -9.5f;
 				UnityEngine.Vector3 position = thisTransform.position;
-				float num2 = (position.z = num);
-				UnityEngine.Vector3 vector = (thisTransform.position = position);
+				position.z = -9.5f;
+				thisTransform.position = position;
 				cueX = 0f;
 			}
 			else
 			{
-				float num3 = 9.5f;
 				UnityEngine.Vector3 position2 = thisTransform.position;
-				float num4 = (position2.z = num3);
-				UnityEngine.Vector3 vector2 = (thisTransform.position = position2);
+				position2.z = 9.5f;
+				thisTransform.position = position2;
 				cueX = 180f;
 			}
-			float num5 = 0f + strikerPos;
 			UnityEngine.Vector3 position3 = thisTransform.position;
-			float num6 = (position3.x = num5);
-			UnityEngine.Vector3 vector3 = (thisTransform.position = position3);
+			position3.x = strikerPos;
+			thisTransform.position = position3;
 			yield return null;
 			cameraObjTransform.parent = cameraParentObjTransform;
 			yield break;
 		}
 		raycastCol.disableCol = true;
 		disableCollisions(true);
-		float num7 = -9.5f;
 		UnityEngine.Vector3 position4 = thisTransform.position;
-		float num8 = (position4.z = num7);
-		UnityEngine.Vector3 vector4 = (thisTransform.position = position4);
-		float num9 = 0f + strikerPos;
+		position4.z = -9.5f;
+		thisTransform.position = position4;
 		UnityEngine.Vector3 position5 = thisTransform.position;
-		float num10 = (position5.x = num9);
-		UnityEngine.Vector3 vector5 = (thisTransform.position = position5);
+		position5.x = strikerPos;
+		thisTransform.position = position5;
 		cameraObjTransform.parent = null;
 		cueX = 0f;
 		yield return null;
@@ -2156,7 +2112,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 		if (pottedBalls == 19)
 		{
 			pottedBalls = 0;
-			UnityEngine.Vector3 velocity = (ballsArray[ballName - 1].rigidbody.velocity = new UnityEngine.Vector3(0f, 0f, 0f));
+			ballsArray[ballName - 1].rigidbody.velocity = UnityEngine.Vector3.zero;
 			if (mainMenu.gameMode == GAME_MODE.SINGLE_PLAYER_TIME_TRIAL)
 			{
 				StartCoroutine(replaceAllBalls());
