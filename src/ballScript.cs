@@ -1461,7 +1461,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 		}
 		for (i = 0; i < backToBackPots && i < btbBallsPottedArray.Length; i++)
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((152 + i * 29) * mul), (float)(13 * mul), (float)(22 * mul), (float)(22 * mul)), btbBallsTex[UnityScript.Lang.UnityBuiltins.parseInt(btbBallsPottedArray[i] + string.Empty) - 1]);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((152 + i * 29) * mul), (float)(13 * mul), (float)(22 * mul), (float)(22 * mul)), btbBallsTex[btbBallsPottedArray[i] - 1]);
 		}
 	}
 
@@ -1926,17 +1926,17 @@ public class ballScript : UnityEngine.MonoBehaviour
 				{
 					if (whitePotted > 0)
 					{
-						ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(whitePottedArray[whitePotted - 1] + string.Empty) - 1].rigidbody.velocity = UnityEngine.Vector3.zero;
-						ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(whitePottedArray[whitePotted - 1] + string.Empty) - 1].transform.position = ballPositions[18];
-						ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(whitePottedArray[whitePotted - 1] + string.Empty) - 1].renderer.enabled = true;
+						ballsArray[whitePottedArray[whitePotted - 1] - 1].rigidbody.velocity = UnityEngine.Vector3.zero;
+						ballsArray[whitePottedArray[whitePotted - 1] - 1].transform.position = ballPositions[18];
+						ballsArray[whitePottedArray[whitePotted - 1] - 1].renderer.enabled = true;
 						whitePotted--;
 					}
 				}
 				else if (blackPotted > 0)
 				{
-					ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(blackPottedArray[blackPotted - 1] + string.Empty) - 1].rigidbody.velocity = UnityEngine.Vector3.zero;
-					ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(blackPottedArray[blackPotted - 1] + string.Empty) - 1].transform.position = ballPositions[18];
-					ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(blackPottedArray[blackPotted - 1] + string.Empty) - 1].renderer.enabled = true;
+					ballsArray[blackPottedArray[blackPotted - 1] - 1].rigidbody.velocity = UnityEngine.Vector3.zero;
+					ballsArray[blackPottedArray[blackPotted - 1] - 1].transform.position = ballPositions[18];
+					ballsArray[blackPottedArray[blackPotted - 1] - 1].renderer.enabled = true;
 					blackPotted--;
 				}
 				alertMessageFunction("FOUL\nStriker Pocketed");
@@ -1947,17 +1947,17 @@ public class ballScript : UnityEngine.MonoBehaviour
 				{
 					if (whitePotted > 0)
 					{
-						ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(whitePottedArray[whitePotted - 1] + string.Empty) - 1].rigidbody.velocity = UnityEngine.Vector3.zero;
-						ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(whitePottedArray[whitePotted - 1] + string.Empty) - 1].transform.position = ballPositions[18];
-						ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(whitePottedArray[whitePotted - 1] + string.Empty) - 1].renderer.enabled = true;
+						ballsArray[whitePottedArray[whitePotted - 1] - 1].rigidbody.velocity = UnityEngine.Vector3.zero;
+						ballsArray[whitePottedArray[whitePotted - 1] - 1].transform.position = ballPositions[18];
+						ballsArray[whitePottedArray[whitePotted - 1] - 1].renderer.enabled = true;
 						whitePotted--;
 					}
 				}
 				else if (blackPotted > 0)
 				{
-					ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(blackPottedArray[blackPotted - 1] + string.Empty) - 1].rigidbody.velocity = UnityEngine.Vector3.zero;
-					ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(blackPottedArray[blackPotted - 1] + string.Empty) - 1].transform.position = ballPositions[18];
-					ballsArray[UnityScript.Lang.UnityBuiltins.parseInt(blackPottedArray[blackPotted - 1] + string.Empty) - 1].renderer.enabled = true;
+					ballsArray[blackPottedArray[blackPotted - 1] - 1].rigidbody.velocity = UnityEngine.Vector3.zero;
+					ballsArray[blackPottedArray[blackPotted - 1] - 1].transform.position = ballPositions[18];
+					ballsArray[blackPottedArray[blackPotted - 1] - 1].renderer.enabled = true;
 					blackPotted--;
 				}
 				alertMessageFunction("FOUL\nStriker Pocketed");

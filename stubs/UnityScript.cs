@@ -4,9 +4,7 @@ namespace UnityScript.Lang
 {
 	public static class UnityBuiltins
 	{
-		public static int parseInt(int value) => value;
 		public static int parseInt(float value) => (int)value;
-		public static int parseInt(string value) => int.Parse(value);
 	}
 
 	public static class Extensions
