@@ -8,7 +8,9 @@
  * PlayerPrefs. A modal message window, raised by setting showMessageWindow, replaces every screen
  * and can call a method by name through Invoke.
  */
-using System;using Boo.Lang;using Boo.Lang.Runtime;using UnityEngine;using UnityScript.Lang;[Serializable]
+using System;
+using UnityEngine;
+[Serializable]
 public class mainMenu : MonoBehaviour
 {
     /// <summary>
@@ -341,7 +343,7 @@ public class mainMenu : MonoBehaviour
         version = "v1.0.2";
         // The version line and two blank lines begin the about text; Main appends the credits and
         // the website line.
-        aboutTextString = RuntimeServices.op_Addition(version, "\n\n");
+        aboutTextString = version + "\n\n";
     }
     
     /// <summary>
@@ -397,35 +399,35 @@ public class mainMenu : MonoBehaviour
         this.cameraObjTransform.parent = this.cameraParentObjTransform;
         this.backBtnRect = new Rect((float)(10 * mul), (float)(265 * mul), (float)(160 * mul), (float)(45 * mul));
         this.backButtonSmallRect = new Rect((float)(10 * mul), (float)(260 * mul), (float)(50 * mul), (float)(50 * mul));
-        this.gameNameTex = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "game-name"));
+        this.gameNameTex = (Texture2D)Resources.Load(resourcePrefix + "game-name");
         // Hidden title position: its own width plus 30 units off the left edge.
         this.gameNameOutPos = (float)(-this.gameNameTex.width - 30);
         this.gameNamePos = this.gameNameOutPos;
-        this.font_01 = (Font)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "fonts/DigitalSans-1"));
-        this.font_02 = (Font)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "fonts/DigitalSans-2"));
-        this.font_03 = (Font)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "fonts/DigitalSans-3"));
-        this.font_04 = (Font)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "fonts/Verdana"));
+        this.font_01 = (Font)Resources.Load(resourcePrefix + "fonts/DigitalSans-1");
+        this.font_02 = (Font)Resources.Load(resourcePrefix + "fonts/DigitalSans-2");
+        this.font_03 = (Font)Resources.Load(resourcePrefix + "fonts/DigitalSans-3");
+        this.font_04 = (Font)Resources.Load(resourcePrefix + "fonts/Verdana");
         // Each shared style is built only while it is still null, so later loads of the menu reuse
         // the first instance.
-        if (RuntimeServices.EqualityOperator(buttonStyle, null))
+        if (buttonStyle == null)
         {
             buttonStyle = new GUIStyle();
             buttonStyle.font = this.font_01;
             buttonStyle.active.textColor = (buttonStyle.normal.textColor = Color.white);
-            buttonStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "button_h"));
-            buttonStyle.active.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "button_n"));
+            buttonStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "button_h");
+            buttonStyle.active.background = (Texture2D)Resources.Load(resourcePrefix + "button_n");
             // Nine-slice border of 15 × mul on every side, so the button image stretches without
             // distorting its corners.
             buttonStyle.border.left = (buttonStyle.border.right = (buttonStyle.border.top = (buttonStyle.border.bottom = 15 * mul)));
             buttonStyle.alignment = TextAnchor.MiddleCenter;
         }
-        if (RuntimeServices.EqualityOperator(windowStyle, null))
+        if (windowStyle == null)
         {
             windowStyle = new GUIStyle();
-            windowStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "window"));
+            windowStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "window");
             windowStyle.border.left = (windowStyle.border.right = (windowStyle.border.top = (windowStyle.border.bottom = 20 * mul)));
         }
-        if (RuntimeServices.EqualityOperator(roundRectBoxStyle, null))
+        if (roundRectBoxStyle == null)
         {
             roundRectBoxStyle = new GUIStyle();
             roundRectBoxStyle.normal.background = (Texture2D)Resources.Load("roundRectBox");
@@ -439,74 +441,74 @@ public class mainMenu : MonoBehaviour
         this.textFieldStyle.normal.background = (Texture2D)Resources.Load("textField");
         this.textFieldStyle.padding.left = 15 * mul;
         this.textFieldStyle.alignment = TextAnchor.MiddleLeft;
-        if (RuntimeServices.EqualityOperator(middleAlignTextStyle, null))
+        if (middleAlignTextStyle == null)
         {
             middleAlignTextStyle = new GUIStyle();
             middleAlignTextStyle.font = this.font_01;
             middleAlignTextStyle.alignment = TextAnchor.MiddleCenter;
             middleAlignTextStyle.normal.textColor = Color.white;
         }
-        if (RuntimeServices.EqualityOperator(middleAlignTextStyleSmall, null))
+        if (middleAlignTextStyleSmall == null)
         {
             middleAlignTextStyleSmall = new GUIStyle();
             middleAlignTextStyleSmall.font = this.font_03;
             middleAlignTextStyleSmall.alignment = TextAnchor.MiddleCenter;
             middleAlignTextStyleSmall.normal.textColor = Color.white;
         }
-        if (RuntimeServices.EqualityOperator(leftAlignText, null))
+        if (leftAlignText == null)
         {
             leftAlignText = new GUIStyle();
             leftAlignText.font = this.font_01;
             leftAlignText.alignment = TextAnchor.UpperLeft;
             leftAlignText.normal.textColor = Color.white;
         }
-        if (RuntimeServices.EqualityOperator(rightAlignText, null))
+        if (rightAlignText == null)
         {
             rightAlignText = new GUIStyle();
             rightAlignText.font = this.font_01;
             rightAlignText.alignment = TextAnchor.UpperRight;
             rightAlignText.normal.textColor = Color.white;
         }
-        if (RuntimeServices.EqualityOperator(leftAlignBigText, null))
+        if (leftAlignBigText == null)
         {
             leftAlignBigText = new GUIStyle();
             leftAlignBigText.font = this.font_02;
             leftAlignBigText.alignment = TextAnchor.UpperLeft;
             leftAlignBigText.normal.textColor = Color.white;
         }
-        if (RuntimeServices.EqualityOperator(middleAlignBigText, null))
+        if (middleAlignBigText == null)
         {
             middleAlignBigText = new GUIStyle();
             middleAlignBigText.font = this.font_02;
             middleAlignBigText.alignment = TextAnchor.MiddleCenter;
             middleAlignBigText.normal.textColor = Color.white;
         }
-        this.backBtnStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "backBtn_n"));
-        this.gmgBtnStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "gmgBtn_n"));
-        this.infoBtnStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "infoBtn_n"));
-        this.rightArrowBtn.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "rightArrowBtn_n"));
-        this.leftArrowBtn.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "leftArrowBtn_n"));
-        this.gameCenterBtnStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "gameCenterBtn"));
-        this.facebookBtnStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "facebookBtn"));
-        this.twitterBtnStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "twitterBtn"));
-        this.statsBtnStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "statsBtn"));
-        this.challengeBtnLockedStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "challengeBtn_n"));
-        this.challengeBtnLockedStyle.active.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "challengeBtn_h"));
+        this.backBtnStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "backBtn_n");
+        this.gmgBtnStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "gmgBtn_n");
+        this.infoBtnStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "infoBtn_n");
+        this.rightArrowBtn.normal.background = (Texture2D)Resources.Load(resourcePrefix + "rightArrowBtn_n");
+        this.leftArrowBtn.normal.background = (Texture2D)Resources.Load(resourcePrefix + "leftArrowBtn_n");
+        this.gameCenterBtnStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "gameCenterBtn");
+        this.facebookBtnStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "facebookBtn");
+        this.twitterBtnStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "twitterBtn");
+        this.statsBtnStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "statsBtn");
+        this.challengeBtnLockedStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "challengeBtn_n");
+        this.challengeBtnLockedStyle.active.background = (Texture2D)Resources.Load(resourcePrefix + "challengeBtn_h");
         this.challengeBtnStyle.font = this.font_02;
         this.challengeBtnStyle.active.textColor = (this.challengeBtnStyle.normal.textColor = Color.white);
-        this.challengeBtnStyle.normal.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "challengeBtn_h"));
-        this.challengeBtnStyle.active.background = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "challengeBtn_n"));
+        this.challengeBtnStyle.normal.background = (Texture2D)Resources.Load(resourcePrefix + "challengeBtn_h");
+        this.challengeBtnStyle.active.background = (Texture2D)Resources.Load(resourcePrefix + "challengeBtn_n");
         this.challengeBtnStyle.alignment = TextAnchor.MiddleCenter;
-        this.bottomDot_n = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "bottomDot_n"));
-        this.bottomDot_a = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "bottomDot_a"));
-        this.lockImg = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "lock"));
+        this.bottomDot_n = (Texture2D)Resources.Load(resourcePrefix + "bottomDot_n");
+        this.bottomDot_a = (Texture2D)Resources.Load(resourcePrefix + "bottomDot_a");
+        this.lockImg = (Texture2D)Resources.Load(resourcePrefix + "lock");
         // The bool cast uses Unity's object test, so a missing or destroyed texture is loaded
         // again.
         if (!(bool)sliderBackTex)
-            sliderBackTex = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "sliderBack"));
+            sliderBackTex = (Texture2D)Resources.Load(resourcePrefix + "sliderBack");
         if (!(bool)sliderThumbTex)
-            sliderThumbTex = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "sliderThumb"));
-        if (RuntimeServices.EqualityOperator(instText, null))
+            sliderThumbTex = (Texture2D)Resources.Load(resourcePrefix + "sliderThumb");
+        if (instText == null)
         {
             instText = new GUIStyle();
             instText.font = this.font_04;
@@ -519,7 +521,7 @@ public class mainMenu : MonoBehaviour
         }
         this.scrollbarBack = (Texture2D)Resources.Load("scrollbar-back");
         this.scrollbarFront = (Texture2D)Resources.Load("scrollbar-front");
-        this.spinnerRoundTex = (Texture2D)Resources.Load(RuntimeServices.op_Addition(resourcePrefix, "loadingRound"));
+        this.spinnerRoundTex = (Texture2D)Resources.Load(resourcePrefix + "loadingRound");
         this.changeTebleTexture();
         // The music object is found by name and stored on startup so settingsGui can change its
         // volume later.
@@ -544,7 +546,7 @@ public class mainMenu : MonoBehaviour
     /// </summary>
     public virtual void askForRating()
     {
-        if (PlayerPrefs.HasKey("firstStartDone") && !PlayerPrefs.HasKey(RuntimeServices.op_Addition("userRated", this.version)) && UnityEngine.Random.Range(0, 20) == 10)
+        if (PlayerPrefs.HasKey("firstStartDone") && !PlayerPrefs.HasKey("userRated" + this.version) && UnityEngine.Random.Range(0, 20) == 10)
         {
             this.messageConfirmTextString = "If you like Carrom 3D,\nPlease rate it in the App Store!";
             this.messageConfirmFunctionToCall_1 = "callbackRateGame";
@@ -810,13 +812,13 @@ public class mainMenu : MonoBehaviour
         GUI.Box(new Rect((float)(-50 * mainMenu.mul), (float)0, (float)(mainMenu.SCREEN_WIDTH + 100 * mainMenu.mul), (float)(200 * mainMenu.mul)), string.Empty, mainMenu.windowStyle);
         // Pressing this toggles the sound and saves it straight away; the label shows the state
         // before the press is handled.
-        if (GUI.Button(new Rect((float)(mainMenu.SCREEN_WIDTH - 190 * mainMenu.mul >> 1), (float)(25 * mainMenu.mul), (float)(190 * mainMenu.mul), (float)(45 * mainMenu.mul)), RuntimeServices.op_Addition("Sound FX:  ", !mainMenu.soundEnabled ? "OFF" : "ON"), mainMenu.buttonStyle))
+        if (GUI.Button(new Rect((float)(mainMenu.SCREEN_WIDTH - 190 * mainMenu.mul >> 1), (float)(25 * mainMenu.mul), (float)(190 * mainMenu.mul), (float)(45 * mainMenu.mul)), "Sound FX:  " + (!mainMenu.soundEnabled ? "OFF" : "ON"), mainMenu.buttonStyle))
         {
             mainMenu.soundEnabled = !mainMenu.soundEnabled;
             PlayerPrefs.SetInt("soundEnabled", !mainMenu.soundEnabled ? 0 : 1);
         }
         // The label shows musicVol × 25, so 3 reads "75%" and 0 reads "OFF".
-        if (GUI.Button(new Rect((float)(mainMenu.SCREEN_WIDTH - 190 * mainMenu.mul >> 1), (float)(70 * mainMenu.mul), (float)(190 * mainMenu.mul), (float)(45 * mainMenu.mul)), RuntimeServices.op_Addition("Music: ", mainMenu.musicVol <= 0 ? "OFF" : RuntimeServices.op_Addition(mainMenu.musicVol * 25, "%")), mainMenu.buttonStyle))
+        if (GUI.Button(new Rect((float)(mainMenu.SCREEN_WIDTH - 190 * mainMenu.mul >> 1), (float)(70 * mainMenu.mul), (float)(190 * mainMenu.mul), (float)(45 * mainMenu.mul)), "Music: " + (mainMenu.musicVol <= 0 ? "OFF" : mainMenu.musicVol * 25 + "%"), mainMenu.buttonStyle))
         {
             // Steps through 0 to 4 and wraps: 4 becomes 0 (off), and the next press gives 1 (25%).
             mainMenu.musicVol++;
@@ -896,7 +898,7 @@ public class mainMenu : MonoBehaviour
                     this.showUnlockLevelMsg();
                 GUI.DrawTexture(new Rect((float)((70 + num * 80) * mainMenu.mul), (float)((91 + num2 * 60) * mainMenu.mul), (float)(19 * mainMenu.mul), (float)(23 * mainMenu.mul)), this.lockImg);
             }
-            else if (GUI.Button(new Rect((float)((47 + num * 80) * mainMenu.mul), (float)((80 + num2 * 60) * mainMenu.mul), (float)(64 * mainMenu.mul), (float)(44 * mainMenu.mul)), RuntimeServices.op_Addition(string.Empty, this.i + 1), this.challengeBtnStyle))
+            else if (GUI.Button(new Rect((float)((47 + num * 80) * mainMenu.mul), (float)((80 + num2 * 60) * mainMenu.mul), (float)(64 * mainMenu.mul), (float)(44 * mainMenu.mul)), string.Empty + (this.i + 1), this.challengeBtnStyle))
             {
                 // The chosen index goes into the static that the game reads. PlayerPrefs still
                 // holds the unlocked index, and Start reloads it the next time the menu opens.
@@ -975,18 +977,18 @@ public class mainMenu : MonoBehaviour
         }
         // Limits a name to 10 characters while the keyboard is open by rebuilding the text from
         // its first 10 characters.
-        if (!RuntimeServices.EqualityOperator(this.keyboard, null) && this.keyboard.active)
+        if (this.keyboard != null && this.keyboard.active)
         {
-            if (UnityScript.Lang.Extensions.get_length(this.keyboard.text) > 10)
+            if (this.keyboard.text.Length > 10)
             {
                 string text = string.Empty;
                 for (this.i = 0; this.i < 10; this.i++)
-                    text = RuntimeServices.op_Addition(text, this.keyboard.text[this.i]);
+                    text += this.keyboard.text[this.i];
                 this.keyboard.text = text;
             }
         }
         // The copy runs even after the keyboard closes, so the last text stays in the chosen name.
-        if (!RuntimeServices.EqualityOperator(this.keyboard, null))
+        if (this.keyboard != null)
         {
             if (this.setPlayer1name)
             {
@@ -1060,7 +1062,7 @@ public class mainMenu : MonoBehaviour
     /// </summary>
     public virtual void callbackRateGame()
     {
-        PlayerPrefs.SetInt(RuntimeServices.op_Addition("userRated", this.version), 1);
+        PlayerPrefs.SetInt("userRated" + this.version, 1);
         Application.OpenURL("market://details?id=com.weltaria.Carrom3D");
     }
     
@@ -1101,7 +1103,7 @@ public class mainMenu : MonoBehaviour
         mainMenu.leftAlignBigText.alignment = TextAnchor.MiddleLeft;
         // A best score or play time of 0 or less shows "- -". Games played and coins pocketed
         // print as they are, including 0.
-        GUI.Label(new Rect((float)((mainMenu.SCREEN_WIDTH >> 1) + 60 * mainMenu.mul), (float)0, (float)(mainMenu.SCREEN_WIDTH >> 1), (float)(200 * mainMenu.mul)), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(mainMenu.bestTimeTrialScore <= 0 ? "- -" : (object)mainMenu.bestTimeTrialScore, "\n\n"), mainMenu.totalTimePlayed <= 0 ? "- -" : this.formatTime(mainMenu.totalTimePlayed)), "\n\n"), mainMenu.totalGamesPlayed), "\n\n"), mainMenu.totalBallsPocketed), mainMenu.leftAlignBigText);
+        GUI.Label(new Rect((float)((mainMenu.SCREEN_WIDTH >> 1) + 60 * mainMenu.mul), (float)0, (float)(mainMenu.SCREEN_WIDTH >> 1), (float)(200 * mainMenu.mul)), (mainMenu.bestTimeTrialScore <= 0 ? "- -" : (object)mainMenu.bestTimeTrialScore) + "\n\n" + (mainMenu.totalTimePlayed <= 0 ? "- -" : this.formatTime(mainMenu.totalTimePlayed)) + "\n\n" + mainMenu.totalGamesPlayed + "\n\n" + mainMenu.totalBallsPocketed, mainMenu.leftAlignBigText);
         mainMenu.leftAlignBigText.alignment = TextAnchor.UpperLeft;
         GUI.EndGroup();
         if (!GUI.Button(new Rect((float)(10 * mainMenu.mul), (float)(260 * mainMenu.mul), (float)(50 * mainMenu.mul), (float)(50 * mainMenu.mul)), string.Empty, this.backBtnStyle))
@@ -1313,7 +1315,7 @@ public class mainMenu : MonoBehaviour
         int num = curTime / 3600;
         int num2 = curTime / 60 % 60;
         int num3 = curTime % 60;
-        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(num <= 0 ? string.Empty : RuntimeServices.op_Addition(num, "h "), num2 <= 0 ? string.Empty : RuntimeServices.op_Addition(num2, "m ")), num3 <= 0 ? string.Empty : RuntimeServices.op_Addition(num3, "s"));
+        return (num <= 0 ? string.Empty : num + "h ") + (num2 <= 0 ? string.Empty : num2 + "m ") + (num3 <= 0 ? string.Empty : num3 + "s");
     }
     
     /// <summary>
@@ -1322,25 +1324,25 @@ public class mainMenu : MonoBehaviour
     /// </summary>
     public virtual void Main()
     {
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "Pot as many coins as you can before the time runs out.\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "When you finish a rack within the time limit, you will get a new rack with 19 more coins to pot. For each coin potted you will get bonus time of 10. Multiplier is a number which depends upon the back to back (continuously potted) coins you pot between 1 to 6. Suppose you potted 4 coins at a time then your multiplier will be increased by 3. Then there is infinite possibility of multiplier number and it directly affects your final score.\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "If you miss a shot then you will lose 0.2 from multiplier. If you pot the striker, you will loose 0.5 from multiplier.\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "Every coin has its own score 250 and suppose your multiplier is 4 then you will get 1000 points. And if your multiplier is 1 then you will get 250 points. The main motto should be to achieve the highest number of multiplier, then you will get higher score with every pot.\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "Potting the striker at any point of time will cause you 10 seconds loss from your whole time multiplied by the multiplier.\n\n");
+        this.instructionsTextString += "Pot as many coins as you can before the time runs out.\n\n";
+        this.instructionsTextString += "When you finish a rack within the time limit, you will get a new rack with 19 more coins to pot. For each coin potted you will get bonus time of 10. Multiplier is a number which depends upon the back to back (continuously potted) coins you pot between 1 to 6. Suppose you potted 4 coins at a time then your multiplier will be increased by 3. Then there is infinite possibility of multiplier number and it directly affects your final score.\n\n";
+        this.instructionsTextString += "If you miss a shot then you will lose 0.2 from multiplier. If you pot the striker, you will loose 0.5 from multiplier.\n\n";
+        this.instructionsTextString += "Every coin has its own score 250 and suppose your multiplier is 4 then you will get 1000 points. And if your multiplier is 1 then you will get 250 points. The main motto should be to achieve the highest number of multiplier, then you will get higher score with every pot.\n\n";
+        this.instructionsTextString += "Potting the striker at any point of time will cause you 10 seconds loss from your whole time multiplied by the multiplier.\n\n";
         // Blank lines between sections leave room under the headings that instructionsGui draws at
         // fixed offsets 360 and 520 × mul.
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "In challenge mode the main motto is to pot only 'black coins', but there are also some white coins on the board. So be careful, if a single white coin is potted, then you will loose that board.\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "When you complete a level, the next level is unlocked.\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "If you pot the striker then you will loose the level.\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "This is two player mode, where you can compete against your friend. Here you both have your own turn to pot the coins. Whoever starts the board have to pot the white coins and opponent has the black coins. And there is a single red queen, which is the most important part of this mode. To achieve queen you have to pot a consequent coin of yours. Otherwise queen will not be yours.\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "Tips: Try to pot the queen as fast as you can, before your opponent gets the queen.\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "And if you missed a shot the turn automatically goes to your opponent. And if you pot the striker then you have to give one of your coin back, and the turn will be switched.\n\n");
-        this.instructionsTextString = RuntimeServices.op_Addition(this.instructionsTextString, "And if you pot all you coins before the queen, then you will loose the board.");
+        this.instructionsTextString += "\n\n";
+        this.instructionsTextString += "In challenge mode the main motto is to pot only 'black coins', but there are also some white coins on the board. So be careful, if a single white coin is potted, then you will loose that board.\n\n";
+        this.instructionsTextString += "When you complete a level, the next level is unlocked.\n\n";
+        this.instructionsTextString += "If you pot the striker then you will loose the level.\n\n";
+        this.instructionsTextString += "\n\n";
+        this.instructionsTextString += "This is two player mode, where you can compete against your friend. Here you both have your own turn to pot the coins. Whoever starts the board have to pot the white coins and opponent has the black coins. And there is a single red queen, which is the most important part of this mode. To achieve queen you have to pot a consequent coin of yours. Otherwise queen will not be yours.\n\n";
+        this.instructionsTextString += "Tips: Try to pot the queen as fast as you can, before your opponent gets the queen.\n\n";
+        this.instructionsTextString += "And if you missed a shot the turn automatically goes to your opponent. And if you pot the striker then you have to give one of your coin back, and the turn will be switched.\n\n";
+        this.instructionsTextString += "And if you pot all you coins before the queen, then you will loose the board.";
         // Credits follow the version line; the last line sits under the invisible website button
         // in aboutGui.
-        this.aboutTextString = RuntimeServices.op_Addition(this.aboutTextString, "Copyright © WeltaRia\n\nDeveloped by WeltaRia\nAlex Morgan\nJamie Morgan\n\n");
-        this.aboutTextString = RuntimeServices.op_Addition(this.aboutTextString, "Go to WeltaRia Website »");
+        this.aboutTextString += "Copyright © WeltaRia\n\nDeveloped by WeltaRia\nAlex Morgan\nJamie Morgan\n\n";
+        this.aboutTextString += "Go to WeltaRia Website »";
     }
 }

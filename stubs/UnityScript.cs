@@ -1,14 +1,9 @@
 // Stand-in for UnityScript.Lang, the runtime library of the engine's old script language (not that
-// library itself): the two helpers that the scripts call.
+// library itself): the helper that the scripts call.
 namespace UnityScript.Lang
 {
 	public static class UnityBuiltins
 	{
 		public static int parseInt(float value) => (int)value;
-	}
-
-	public static class Extensions
-	{
-		public static int get_length(string value) => value.Length;
 	}
 }
