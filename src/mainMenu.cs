@@ -526,8 +526,7 @@ public class mainMenu : MonoBehaviour
         // The music object is found by name and stored on startup so settingsGui can change its
         // volume later.
         startup.musicObj = GameObject.Find("music");
-        float num = (float)mainMenu.musicVol;
-        startup.musicObj.audio.volume = num / 4f;
+        startup.musicObj.audio.volume = mainMenu.musicVol / 4f;
         // Playback starts only when the music is audible and not already playing, so coming back
         // to the menu does not restart the track.
         if (mainMenu.musicVol > 0 && !startup.musicObj.audio.isPlaying)
@@ -595,44 +594,36 @@ public class mainMenu : MonoBehaviour
             this.cameraObjTransform.localPosition = Vector3.SmoothDamp(this.cameraObjTransform.localPosition, Vector3.zero, ref this.camAnimPosVel, 0.8f);
             // Each Euler axis eases separately with SmoothDampAngle, so a wrap past 360 takes the
             // short way. Each result is written back before the next axis is read.
-            float num = Mathf.SmoothDampAngle(this.cameraObjTransform.localRotation.eulerAngles.x, (float)0, ref this.camAnimRotVel.x, 0.4f);
             Quaternion quaternion = this.cameraObjTransform.localRotation;
             Vector3 vector = quaternion.eulerAngles;
-            vector.x = num;
+            vector.x = Mathf.SmoothDampAngle(this.cameraObjTransform.localRotation.eulerAngles.x, 0f, ref this.camAnimRotVel.x, 0.4f);
             quaternion.eulerAngles = vector;
             this.cameraObjTransform.localRotation = quaternion;
-            float num2 = Mathf.SmoothDampAngle(this.cameraObjTransform.localRotation.eulerAngles.y, (float)0, ref this.camAnimRotVel.y, 0.4f);
             Quaternion quaternion2 = this.cameraObjTransform.localRotation;
             Vector3 vector2 = quaternion2.eulerAngles;
-            vector2.y = num2;
+            vector2.y = Mathf.SmoothDampAngle(this.cameraObjTransform.localRotation.eulerAngles.y, 0f, ref this.camAnimRotVel.y, 0.4f);
             quaternion2.eulerAngles = vector2;
             this.cameraObjTransform.localRotation = quaternion2;
-            float num3 = Mathf.SmoothDampAngle(this.cameraObjTransform.localRotation.eulerAngles.z, (float)0, ref this.camAnimRotVel.z, 0.4f);
             Quaternion quaternion3 = this.cameraObjTransform.localRotation;
             Vector3 vector3 = quaternion3.eulerAngles;
-            vector3.z = num3;
+            vector3.z = Mathf.SmoothDampAngle(this.cameraObjTransform.localRotation.eulerAngles.z, 0f, ref this.camAnimRotVel.z, 0.4f);
             quaternion3.eulerAngles = vector3;
             this.cameraObjTransform.localRotation = quaternion3;
             if (!((double)Time.timeSinceLevelLoad < 1.5))
             {
-                // num4 swings within ±1.3 degrees. num5 = 1.69 · sin · cos = 0.845 · sin(2t), so
+                // sway swings within ±1.3 degrees. wobble = 1.69 · sin · cos = 0.845 · sin(2t), so
                 // yaw and roll wobble twice as fast, with an amplitude of up to 0.845.
-                float num4 = Mathf.Sin(this.cameraAnimSpeed) * 1.3f;
-                float num5 = Mathf.Cos(this.cameraAnimSpeed) * 1.3f * num4;
-                Vector3 vector4 = new Vector3((float)39 + num4, (float)306 + num5, (float)0 + num5);
+                float sway = Mathf.Sin(this.cameraAnimSpeed) * 1.3f;
+                float wobble = Mathf.Cos(this.cameraAnimSpeed) * 1.3f * sway;
                 Quaternion quaternion4 = this.cameraParentObjTransform.rotation;
-                Vector3 vector5 = quaternion4.eulerAngles;
-                vector5 = vector4;
-                quaternion4.eulerAngles = vector5;
+                quaternion4.eulerAngles = new Vector3(39f + sway, 306f + wobble, wobble);
                 this.cameraParentObjTransform.rotation = quaternion4;
-                // Z drifts by up to ±1.52 (0.845 × 1.8) around -17, and X follows num4 around 46.
-                float num6 = (float)-17 + num5 * 1.8f;
+                // Z drifts by up to ±1.52 (0.845 × 1.8) around -17, and X follows sway around 46.
                 Vector3 vector6 = this.cameraParentObjTransform.position;
-                vector6.z = num6;
+                vector6.z = -17f + wobble * 1.8f;
                 this.cameraParentObjTransform.position = vector6;
-                float num7 = (float)46 + num4;
                 Vector3 vector7 = this.cameraParentObjTransform.position;
-                vector7.x = num7;
+                vector7.x = 46f + sway;
                 this.cameraParentObjTransform.position = vector7;
                 this.cameraAnimSpeed = this.cameraAnimSpeed + 0.18f * Time.deltaTime;
                 // The rules screen reads drags here. Level select calls handleTouchEvents from its
@@ -643,8 +634,7 @@ public class mainMenu : MonoBehaviour
                 // the same way; on the main menu it quits.
                 if (Input.GetKeyUp(KeyCode.Escape))
                 {
-                    CUR_SCREEN cUR_SCREEN2 = this.curScreen;
-                    switch (cUR_SCREEN2)
+                    switch (this.curScreen)
                     {
                         case CUR_SCREEN.MAIN_MENU:
                             Application.Quit();
@@ -720,8 +710,7 @@ public class mainMenu : MonoBehaviour
             // off-screen draw is made.
             if (!((double)this.gameNamePos <= (double)this.gameNameOutPos + 5))
                 GUI.DrawTexture(new Rect(this.gameNamePos, (float)(10 * mul), (float)this.gameNameTex.width, (float)this.gameNameTex.height), this.gameNameTex);
-            CUR_SCREEN cUR_SCREEN2 = this.curScreen;
-            switch (cUR_SCREEN2)
+            switch (this.curScreen)
             {
                 case CUR_SCREEN.MAIN_MENU:
                     this.mainMenuGui();
@@ -824,8 +813,7 @@ public class mainMenu : MonoBehaviour
             mainMenu.musicVol++;
             if (mainMenu.musicVol > 4)
                 mainMenu.musicVol = 0;
-            float num = (float)mainMenu.musicVol;
-            startup.musicObj.audio.volume = num / 4f;
+            startup.musicObj.audio.volume = mainMenu.musicVol / 4f;
             PlayerPrefs.SetInt("musicVol", mainMenu.musicVol);
             if (mainMenu.musicVol > 0 && !startup.musicObj.audio.isPlaying)
                 startup.musicObj.audio.Play();
@@ -833,15 +821,13 @@ public class mainMenu : MonoBehaviour
         GUI.Label(new Rect((float)(mainMenu.SCREEN_WIDTH - 190 * mainMenu.mul >> 1), (float)(130 * mainMenu.mul), (float)(190 * mainMenu.mul), (float)(30 * mainMenu.mul)), " Amount of Powder on Board:", mainMenu.leftAlignText);
         // Alpha 0 hides Unity's built-in slider while it still takes input. The custom track and
         // thumb are drawn over it after alpha returns to 1.
-        float num2 = (float)0;
         Color color = GUI.color;
-        float alpha = (color.a = num2);
-        Color color2 = (GUI.color = color);
+        color.a = 0f;
+        GUI.color = color;
         mainMenu.powderAmount = GUI.HorizontalSlider(new Rect((float)(mainMenu.SCREEN_WIDTH - 190 * mainMenu.mul >> 1), (float)(150 * mainMenu.mul), (float)(190 * mainMenu.mul), (float)(35 * mainMenu.mul)), mainMenu.powderAmount, -0.02f, 0.01f);
-        float num3 = (float)1;
         Color color3 = GUI.color;
-        float alpha2 = (color3.a = num3);
-        Color color4 = (GUI.color = color3);
+        color3.a = 1f;
+        GUI.color = color3;
         GUI.DrawTexture(new Rect((float)(mainMenu.SCREEN_WIDTH - 190 * mainMenu.mul >> 1), (float)(150 * mainMenu.mul), (float)(190 * mainMenu.mul), (float)(11 * mainMenu.mul)), mainMenu.sliderBackTex);
         // (powder + 0.02) × 100 / 3 maps the range -0.02 to 0.01 onto 0 to 1, scaled to 162 × mul.
         // A powder of 0 gives 0.667, which is 108 units at mul 1.
@@ -1123,16 +1109,14 @@ public class mainMenu : MonoBehaviour
         mainMenu.leftAlignBigText.alignment = TextAnchor.UpperLeft;
         // Alpha 0 makes a clickable but invisible button over the website line of the about text,
         // which opens the website.
-        float num = (float)0;
         Color color = GUI.color;
-        float alpha = (color.a = num);
-        Color color2 = (GUI.color = color);
+        color.a = 0f;
+        GUI.color = color;
         if (GUI.Button(new Rect((float)(mainMenu.SCREEN_WIDTH - 270 * mainMenu.mul), (float)(mainMenu.SCREEN_HEIGHT / 2 + 43 * mainMenu.mul), (float)(250 * mainMenu.mul), (float)(40 * mainMenu.mul)), string.Empty))
             Application.OpenURL("http://www.weltaria.example/");
-        float num2 = (float)1;
         Color color3 = GUI.color;
-        float alpha2 = (color3.a = num2);
-        Color color4 = (GUI.color = color3);
+        color3.a = 1f;
+        GUI.color = color3;
         // Opens the game's store page, the same page callbackRateGame opens, without marking the
         // game as rated.
         if (GUI.Button(new Rect((float)(mainMenu.SCREEN_WIDTH - 193 * mainMenu.mul), this.backBtnRect.y - (float)(3 * mainMenu.mul), (float)(180 * mainMenu.mul), (float)this.BUTTON_H), "Rate this Game", mainMenu.buttonStyle))
