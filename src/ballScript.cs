@@ -102,7 +102,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 
 	private bool ballInHand;
 
-	private UnityEngine.RaycastHit lineHit2;
+	private UnityEngine.RaycastHit strikerTouchHit;
 
 	public UnityEngine.LayerMask golaTouchTiggerLayerMask;
 
@@ -824,22 +824,22 @@ public class ballScript : UnityEngine.MonoBehaviour
 	[NonSerialized]
 	public static int[] btbBallsPottedArray;
 
-	private int parsetime;
+	private int secondsLeft;
 
 	private string curTime;
 
 	[NonSerialized]
 	public static UnityEngine.AudioClip cueballHitSound;
 
-	private int temp;
+	private int totalSeconds;
 
 	private int minute;
 
 	private int sec;
 
-	private string tempStr;
+	private string timeText;
 
-	private int tempBall;
+	private int ballTexIndex;
 
 	private int totalTimeSavedInCurrentSession;
 
@@ -1125,7 +1125,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 		{
 			cueX += iPhoneTouchX * xSpeed / (float)mul;
 		}
-		if (ballIsStanding && UnityEngine.Input.GetMouseButtonDown(0) && UnityEngine.Physics.Raycast(UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition), out lineHit2, 100f, golaTouchTiggerLayerMask.value) && lineHit2.collider.name == "golaTouchTigger")
+		if (ballIsStanding && UnityEngine.Input.GetMouseButtonDown(0) && UnityEngine.Physics.Raycast(UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition), out strikerTouchHit, 100f, golaTouchTiggerLayerMask.value) && strikerTouchHit.collider.name == "golaTouchTigger")
 		{
 			ballInHand = true;
 			ballInHandIndicatorObj.SetActive(true);
@@ -1433,10 +1433,10 @@ public class ballScript : UnityEngine.MonoBehaviour
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(150 * mul), (float)(11 * mul), 171f * (float)mul, 26f * (float)mul), btbPlace);
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(10 * mul), (float)(7 * mul), (float)(150 * mul), (float)(20 * mul)), "Score", mainMenu.leftAlignText);
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(10 * mul), (float)(22 * mul), (float)(200 * mul), (float)(20 * mul)), string.Empty + score, mainMenu.leftAlignBigText);
-		parsetime = UnityScript.Lang.UnityBuiltins.parseInt((float)timeTrialTime - UnityEngine.Time.timeSinceLevelLoad);
-		if (parsetime > 0)
+		secondsLeft = UnityScript.Lang.UnityBuiltins.parseInt((float)timeTrialTime - UnityEngine.Time.timeSinceLevelLoad);
+		if (secondsLeft > 0)
 		{
-			curTime = convertTime(parsetime);
+			curTime = convertTime(secondsLeft);
 		}
 		else
 		{
@@ -1446,15 +1446,15 @@ public class ballScript : UnityEngine.MonoBehaviour
 			saveTotalGamesPlayed();
 		}
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 60 * mul), (float)(7 * mul), (float)(150 * mul), (float)(20 * mul)), "Time ", mainMenu.leftAlignText);
-		if (parsetime < 10)
+		if (secondsLeft < 10)
 		{
 			mainMenu.leftAlignBigText.normal.textColor = new UnityEngine.Color(1f, 0.1f, 0f, 1f);
 		}
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 60 * mul), (float)(22 * mul), (float)(150 * mul), (float)(20 * mul)), string.Empty + curTime, mainMenu.leftAlignBigText);
 		mainMenu.leftAlignBigText.normal.textColor = new UnityEngine.Color(1f, 1f, 1f, 1f);
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 140 * mul), (float)(7 * mul), (float)(150 * mul), (float)(20 * mul)), "Multiplier ", mainMenu.leftAlignText);
-		int num = UnityScript.Lang.UnityBuiltins.parseInt(timeTrialScoreMultiplier * 10f + 0.5f);
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 140 * mul), (float)(22 * mul), (float)(150 * mul), (float)(20 * mul)), string.Empty + (float)((float)num / 10f) + "x", mainMenu.leftAlignBigText);
+		int multiplierTenths = UnityScript.Lang.UnityBuiltins.parseInt(timeTrialScoreMultiplier * 10f + 0.5f);
+		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 140 * mul), (float)(22 * mul), (float)(150 * mul), (float)(20 * mul)), string.Empty + multiplierTenths / 10f + "x", mainMenu.leftAlignBigText);
 		if (backToBackPots <= 0)
 		{
 			return;
@@ -1467,10 +1467,10 @@ public class ballScript : UnityEngine.MonoBehaviour
 
 	public virtual string convertTime(int curTime)
 	{
-		temp = curTime;
-		minute = temp / 60;
-		sec = temp % 60;
-		return tempStr = string.Empty + ((minute >= 10) ? string.Empty : "0") + minute + ":" + ((sec >= 10) ? string.Empty : "0") + sec;
+		totalSeconds = curTime;
+		minute = totalSeconds / 60;
+		sec = totalSeconds % 60;
+		return timeText = string.Empty + ((minute >= 10) ? string.Empty : "0") + minute + ":" + ((sec >= 10) ? string.Empty : "0") + sec;
 	}
 
 	public virtual void twoPlayerGui()
@@ -1493,13 +1493,13 @@ public class ballScript : UnityEngine.MonoBehaviour
 		{
 			for (i = 0; i < whitePotted; i++)
 			{
-				tempBall = (whitePottedArray[i] - 1) / 9;
+				ballTexIndex = (whitePottedArray[i] - 1) / 9;
 				if (player1_isWhite)
 				{
 					UnityEngine.Color color9 = UnityEngine.GUI.color;
 					color9.a = player1Turn ? 1f : 0.4f;
 					UnityEngine.GUI.color = color9;
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((40 + i * 17) * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[tempBall]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((40 + i * 17) * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[ballTexIndex]);
 					if (queenPotted && queenPottedByP1 && i == whitePotted - 1)
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((40 + (i + 1) * 17) * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[2]);
@@ -1513,7 +1513,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 					UnityEngine.Color color13 = UnityEngine.GUI.color;
 					color13.a = player1Turn ? 0.4f : 1f;
 					UnityEngine.GUI.color = color13;
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 55 * mul - i * 17 * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[tempBall]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 55 * mul - i * 17 * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[ballTexIndex]);
 					if (queenPotted && !queenPottedByP1 && i == whitePotted - 1)
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 55 * mul - (i + 1) * 17 * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[2]);
@@ -1528,13 +1528,13 @@ public class ballScript : UnityEngine.MonoBehaviour
 		{
 			for (i = 0; i < blackPotted; i++)
 			{
-				tempBall = (blackPottedArray[i] - 1) / 9;
+				ballTexIndex = (blackPottedArray[i] - 1) / 9;
 				if (!player1_isWhite)
 				{
 					UnityEngine.Color color17 = UnityEngine.GUI.color;
 					color17.a = player1Turn ? 1f : 0.4f;
 					UnityEngine.GUI.color = color17;
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((40 + i * 17) * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[tempBall]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((40 + i * 17) * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[ballTexIndex]);
 					if (queenPotted && queenPottedByP1 && i == blackPotted - 1)
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)((40 + (i + 1) * 17) * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[2]);
@@ -1548,7 +1548,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 					UnityEngine.Color color21 = UnityEngine.GUI.color;
 					color21.a = player1Turn ? 0.4f : 1f;
 					UnityEngine.GUI.color = color21;
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 55 * mul - i * 17 * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[tempBall]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 55 * mul - i * 17 * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[ballTexIndex]);
 					if (queenPotted && !queenPottedByP1 && i == blackPotted - 1)
 					{
 						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 55 * mul - (i + 1) * 17 * mul), (float)(27 * mul), (float)(15 * mul), (float)(15 * mul)), btbBallsTex[2]);
@@ -1593,12 +1593,12 @@ public class ballScript : UnityEngine.MonoBehaviour
 		{
 			pauseMenuGoing = true;
 		}
-		int num = 50;
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 125 * mul), (pauseMenuBtnAnimPos + (float)100 - (float)num) * (float)mul, (float)(250 * mul), (float)(50 * mul)), "Settings", mainMenu.buttonStyle))
+		int buttonsRaise = 50;
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 125 * mul), (pauseMenuBtnAnimPos + (float)100 - (float)buttonsRaise) * (float)mul, (float)(250 * mul), (float)(50 * mul)), "Settings", mainMenu.buttonStyle))
 		{
 			showSettingsGui = true;
 		}
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 125 * mul), (pauseMenuBtnAnimPos + (float)150 - (float)num) * (float)mul, (float)(250 * mul), (float)(50 * mul)), "Quit to Main Menu", mainMenu.buttonStyle))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 125 * mul), (pauseMenuBtnAnimPos + (float)150 - (float)buttonsRaise) * (float)mul, (float)(250 * mul), (float)(50 * mul)), "Quit to Main Menu", mainMenu.buttonStyle))
 		{
 			showQuitMessage = true;
 		}
@@ -1871,11 +1871,11 @@ public class ballScript : UnityEngine.MonoBehaviour
 		cameraObjTransform.parent = cameraParentObjTransform;
 	}
 
-	public virtual void disableCollisions(bool boo)
+	public virtual void disableCollisions(bool ignore)
 	{
 		for (i = 0; i < 19; i++)
 		{
-			UnityEngine.Physics.IgnoreCollision(ballsArray[i].collider, base.collider, boo);
+			UnityEngine.Physics.IgnoreCollision(ballsArray[i].collider, base.collider, ignore);
 		}
 	}
 

@@ -14,10 +14,9 @@ public class eachHolesForce : MonoBehaviour {
 			}else{
 				collision.rigidbody.velocity=new Vector3(0,0,0);
 				collision.rigidbody.angularVelocity=new Vector3(0,0,0);
-				var a = -15;
-				Vector3 i = collision.rigidbody.velocity;
-				i.y = a;
-				collision.rigidbody.velocity = i;
+				Vector3 velocity = collision.rigidbody.velocity;
+				velocity.y = -15;
+				collision.rigidbody.velocity = velocity;
 			}//end of else
 		}//end of if tag ballTag
 	}

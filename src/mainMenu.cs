@@ -863,8 +863,8 @@ public class mainMenu : MonoBehaviour
     {
         GUI.Label(new Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 100 * mainMenu.mul), (float)(15 * mainMenu.mul), (float)(200 * mainMenu.mul), (float)(40 * mainMenu.mul)), "Select Level", mainMenu.middleAlignBigText);
         this.challengeGuiPos = Mathf.SmoothDamp(this.challengeGuiPos, (float)-this.curChallengeScreen, ref this.challengeGuiVel, 0.4f);
-        int num = 0;
-        int num2 = 0;
+        int column = 0;
+        int row = 0;
         for (this.i = 0; this.i < mainMenu.challengeLevelCount; this.i++)
         {
             // A new page group opens at every 15th level. Its X adds i × SCREEN_WIDTH / 15, which
@@ -874,17 +874,17 @@ public class mainMenu : MonoBehaviour
             {
                 // Rows restart per page. The column counter is already 0 here, because 15 levels
                 // fill exactly 3 rows of 5.
-                num2 = 0;
+                row = 0;
                 GUI.BeginGroup(new Rect((float)(mainMenu.SCREEN_WIDTH - 480 * mainMenu.mul >> 1) + (float)this.i * (float)mainMenu.SCREEN_WIDTH / 15f + this.challengeGuiPos * (float)mainMenu.SCREEN_WIDTH, (float)(mainMenu.SCREEN_HEIGHT - 320 * mainMenu.mul >> 1), (float)(480 * mainMenu.mul), (float)(320 * mainMenu.mul)));
             }
             // Levels past the unlocked index show a lock and only give the unlock message.
             if (this.i > mainMenu.curChallengeLevel)
             {
-                if (GUI.Button(new Rect((float)((47 + num * 80) * mainMenu.mul), (float)((80 + num2 * 60) * mainMenu.mul), (float)(64 * mainMenu.mul), (float)(44 * mainMenu.mul)), string.Empty, this.challengeBtnLockedStyle))
+                if (GUI.Button(new Rect((float)((47 + column * 80) * mainMenu.mul), (float)((80 + row * 60) * mainMenu.mul), (float)(64 * mainMenu.mul), (float)(44 * mainMenu.mul)), string.Empty, this.challengeBtnLockedStyle))
                     this.showUnlockLevelMsg();
-                GUI.DrawTexture(new Rect((float)((70 + num * 80) * mainMenu.mul), (float)((91 + num2 * 60) * mainMenu.mul), (float)(19 * mainMenu.mul), (float)(23 * mainMenu.mul)), this.lockImg);
+                GUI.DrawTexture(new Rect((float)((70 + column * 80) * mainMenu.mul), (float)((91 + row * 60) * mainMenu.mul), (float)(19 * mainMenu.mul), (float)(23 * mainMenu.mul)), this.lockImg);
             }
-            else if (GUI.Button(new Rect((float)((47 + num * 80) * mainMenu.mul), (float)((80 + num2 * 60) * mainMenu.mul), (float)(64 * mainMenu.mul), (float)(44 * mainMenu.mul)), string.Empty + (this.i + 1), this.challengeBtnStyle))
+            else if (GUI.Button(new Rect((float)((47 + column * 80) * mainMenu.mul), (float)((80 + row * 60) * mainMenu.mul), (float)(64 * mainMenu.mul), (float)(44 * mainMenu.mul)), string.Empty + (this.i + 1), this.challengeBtnStyle))
             {
                 // The chosen index goes into the static that the game reads. PlayerPrefs still
                 // holds the unlocked index, and Start reloads it the next time the menu opens.
@@ -898,11 +898,11 @@ public class mainMenu : MonoBehaviour
                 GUI.EndGroup();
             // Five columns per row: after the fifth button the column goes back to 0 and the row
             // moves down.
-            num++;
-            if (num == 5)
+            column++;
+            if (column == 5)
             {
-                num2++;
-                num = 0;
+                row++;
+                column = 0;
             }
         }
         // Centres the dots: with 2 pages at mul 1 they sit at W/2 - 20 and W/2, one every 20
@@ -1008,9 +1008,9 @@ public class mainMenu : MonoBehaviour
     }
     
     /// <summary>
-    /// Sizes the window to the message: num is the wrapped text height plus 30 × mul, and the extra
-    /// num - 80 × mul is split above and below. At mul 1, a text height of 70 gives num 100, so the
-    /// box starts 10 units higher and is 170 tall.
+    /// Sizes the window to the message: textHeight is the wrapped text height plus 30 × mul, and
+    /// the extra textHeight - 80 × mul is split above and below. At mul 1, a text height of 70
+    /// gives textHeight 100, so the box starts 10 units higher and is 170 tall.
     /// </summary>
     public virtual void makeConfirmWindow(Rect rectVal)
     {
@@ -1018,16 +1018,16 @@ public class mainMenu : MonoBehaviour
         // switched off again for every other screen.
         mainMenu.middleAlignBigText.wordWrap = true;
         GUIContent guiContent = new GUIContent(this.messageConfirmTextString);
-        int num = (int)(mainMenu.middleAlignBigText.CalcHeight(guiContent, rectVal.width - (float)(20 * mainMenu.mul)) + (float)(30 * mainMenu.mul));
-        GUI.Box(new Rect(rectVal.x, rectVal.y - (float)((num - 80 * mainMenu.mul) / 2), rectVal.width, rectVal.height + (float)(num - 80 * mainMenu.mul)), string.Empty, mainMenu.windowStyle);
-        GUI.Label(new Rect(rectVal.x + (float)(20 * mainMenu.mul), rectVal.y + (float)(15 * mainMenu.mul) - (float)((num - 80 * mainMenu.mul) / 2), rectVal.width - (float)(40 * mainMenu.mul), (float)num), this.messageConfirmTextString, mainMenu.middleAlignBigText);
+        int textHeight = (int)(mainMenu.middleAlignBigText.CalcHeight(guiContent, rectVal.width - (float)(20 * mainMenu.mul)) + (float)(30 * mainMenu.mul));
+        GUI.Box(new Rect(rectVal.x, rectVal.y - (float)((textHeight - 80 * mainMenu.mul) / 2), rectVal.width, rectVal.height + (float)(textHeight - 80 * mainMenu.mul)), string.Empty, mainMenu.windowStyle);
+        GUI.Label(new Rect(rectVal.x + (float)(20 * mainMenu.mul), rectVal.y + (float)(15 * mainMenu.mul) - (float)((textHeight - 80 * mainMenu.mul) / 2), rectVal.width - (float)(40 * mainMenu.mul), (float)textHeight), this.messageConfirmTextString, mainMenu.middleAlignBigText);
         mainMenu.middleAlignBigText.wordWrap = false;
         // The first button is a full-width OK, or a 185-unit Cancel on the left; either one only
         // closes the window.
-        if (GUI.Button(new Rect(rectVal.x + (float)(15 * mainMenu.mul), rectVal.y + rectVal.height - (float)(60 * mainMenu.mul) + (float)((num - 80 * mainMenu.mul) / 2), this.messageBoxType != MSG_TYPE.OK ? (float)(185 * mainMenu.mul) : rectVal.width - (float)(30 * mainMenu.mul), (float)(45 * mainMenu.mul)), this.messageBoxType != MSG_TYPE.OK ? "Cancel" : "OK", mainMenu.buttonStyle))
+        if (GUI.Button(new Rect(rectVal.x + (float)(15 * mainMenu.mul), rectVal.y + rectVal.height - (float)(60 * mainMenu.mul) + (float)((textHeight - 80 * mainMenu.mul) / 2), this.messageBoxType != MSG_TYPE.OK ? (float)(185 * mainMenu.mul) : rectVal.width - (float)(30 * mainMenu.mul), (float)(45 * mainMenu.mul)), this.messageBoxType != MSG_TYPE.OK ? "Cancel" : "OK", mainMenu.buttonStyle))
             this.showMessageWindow = false;
         // The second button appears only for non-OK types and runs the stored callback.
-        if (this.messageBoxType != MSG_TYPE.OK && GUI.Button(new Rect(rectVal.x + rectVal.width - (float)(199 * mainMenu.mul), rectVal.y + rectVal.height - (float)(60 * mainMenu.mul) + (float)((num - 80 * mainMenu.mul) / 2), (float)(185 * mainMenu.mul), (float)(45 * mainMenu.mul)), this.messageBoxType != MSG_TYPE.YES_NO ? "Unlock NOW" : "Yes", mainMenu.buttonStyle))
+        if (this.messageBoxType != MSG_TYPE.OK && GUI.Button(new Rect(rectVal.x + rectVal.width - (float)(199 * mainMenu.mul), rectVal.y + rectVal.height - (float)(60 * mainMenu.mul) + (float)((textHeight - 80 * mainMenu.mul) / 2), (float)(185 * mainMenu.mul), (float)(45 * mainMenu.mul)), this.messageBoxType != MSG_TYPE.YES_NO ? "Unlock NOW" : "Yes", mainMenu.buttonStyle))
         {
             // Invoke calls the method by name 0.01 s later, after the window has been hidden.
             this.Invoke(this.messageConfirmFunctionToCall_1, 0.01f);
@@ -1296,10 +1296,10 @@ public class mainMenu : MonoBehaviour
     /// </summary>
     public virtual string formatTime(int curTime)
     {
-        int num = curTime / 3600;
-        int num2 = curTime / 60 % 60;
-        int num3 = curTime % 60;
-        return (num <= 0 ? string.Empty : num + "h ") + (num2 <= 0 ? string.Empty : num2 + "m ") + (num3 <= 0 ? string.Empty : num3 + "s");
+        int hours = curTime / 3600;
+        int minutes = curTime / 60 % 60;
+        int seconds = curTime % 60;
+        return (hours <= 0 ? string.Empty : hours + "h ") + (minutes <= 0 ? string.Empty : minutes + "m ") + (seconds <= 0 ? string.Empty : seconds + "s");
     }
     
     /// <summary>
