@@ -1268,7 +1268,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(0 * mul), (float)(0 * mul), mainMenu.SCREEN_WIDTH, 56f * (float)mul), hudBackTex);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0f, 0f, mainMenu.SCREEN_WIDTH, 56f * (float)mul), hudBackTex);
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)0, (float)(mainMenu.SCREEN_HEIGHT - 50 * mul), (float)(50 * mul), (float)(50 * mul)), string.Empty, pauseBtnStyle))
 			{
 				pauseGameFunction();
@@ -1451,7 +1451,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 			mainMenu.leftAlignBigText.normal.textColor = new UnityEngine.Color(1f, 0.1f, 0f, 1f);
 		}
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 60 * mul), (float)(22 * mul), (float)(150 * mul), (float)(20 * mul)), string.Empty + curTime, mainMenu.leftAlignBigText);
-		mainMenu.leftAlignBigText.normal.textColor = new UnityEngine.Color(1f, 1f, 1f, 1f);
+		mainMenu.leftAlignBigText.normal.textColor = UnityEngine.Color.white;
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 140 * mul), (float)(7 * mul), (float)(150 * mul), (float)(20 * mul)), "Multiplier ", mainMenu.leftAlignText);
 		int multiplierTenths = UnityScript.Lang.UnityBuiltins.parseInt(timeTrialScoreMultiplier * 10f + 0.5f);
 		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH - 140 * mul), (float)(22 * mul), (float)(150 * mul), (float)(20 * mul)), string.Empty + multiplierTenths / 10f + "x", mainMenu.leftAlignBigText);

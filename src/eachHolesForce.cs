@@ -12,8 +12,8 @@ public class eachHolesForce : MonoBehaviour {
 			if(collision.rigidbody.velocity.magnitude>=70){
 				//eger topun hızı 70den fazla ise delige alacagımız etkiyi iptal ediyoruz.
 			}else{
-				collision.rigidbody.velocity=new Vector3(0,0,0);
-				collision.rigidbody.angularVelocity=new Vector3(0,0,0);
+				collision.rigidbody.velocity=Vector3.zero;
+				collision.rigidbody.angularVelocity=Vector3.zero;
 				Vector3 velocity = collision.rigidbody.velocity;
 				velocity.y = -15;
 				collision.rigidbody.velocity = velocity;

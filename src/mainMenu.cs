@@ -927,7 +927,7 @@ public class mainMenu : MonoBehaviour
         if (this.dragDirection == DRAG.LEFT)
         {
             this.dragDirection = DRAG.NONE;
-            if (this.curChallengeScreen < mainMenu.challengeLevelCount / 15 - 1)
+            if (this.curChallengeScreen < this.levelSelScreenCount - 1)
                 this.curChallengeScreen++;
         }
         else if (this.dragDirection == DRAG.RIGHT)
@@ -1157,7 +1157,7 @@ public class mainMenu : MonoBehaviour
         GUI.Label(new Rect((float)0, 0 - this.instructionsScrollVec.y, this.instScrollArea.x - (float)(20 * mainMenu.mul), (float)(30 * mainMenu.mul)), "Time Trial", mainMenu.leftAlignBigText);
         GUI.Label(new Rect((float)0, (float)(360 * mainMenu.mul) - this.instructionsScrollVec.y, this.instScrollArea.x - (float)(20 * mainMenu.mul), (float)(30 * mainMenu.mul)), "Challenge Mode", mainMenu.leftAlignBigText);
         GUI.Label(new Rect((float)0, (float)(520 * mainMenu.mul) - this.instructionsScrollVec.y, this.instScrollArea.x - (float)(20 * mainMenu.mul), (float)(30 * mainMenu.mul)), "Pass And Play Mode", mainMenu.leftAlignBigText);
-        mainMenu.leftAlignBigText.normal.textColor = new Color((float)1, (float)1, (float)1, (float)1);
+        mainMenu.leftAlignBigText.normal.textColor = Color.white;
         GUI.Label(new Rect((float)0, (float)(12 * mainMenu.mul) - this.instructionsScrollVec.y, this.instScrollArea.x - (float)(25 * mainMenu.mul), (float)this.instructionsTextHeight), this.instructionsTextString, mainMenu.instText);
         GUI.EndGroup();
         GUI.DrawTexture(new Rect((float)(mainMenu.SCREEN_WIDTH - 400 * mainMenu.mul >> 1) + this.instScrollArea.x - (float)(10 * mainMenu.mul), (float)(40 * mainMenu.mul), (float)(10 * mainMenu.mul), this.instScrollArea.y), this.scrollbarBack);
