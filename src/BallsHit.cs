@@ -5,14 +5,10 @@ public class BallsHit : MonoBehaviour
 {
     [NonSerialized]
     public static AudioClip[] BallHitSound;
-                       
-    public BallsHit()
-    {
-    }
 
     public virtual void Start()
     {
-        if ((BallHitSound == null))
+        if (BallHitSound == null)
         {
             BallHitSound = new AudioClip[2];
             BallHitSound[0] = (AudioClip)Resources.Load("sounds/ball-hit-1");
@@ -22,19 +18,9 @@ public class BallsHit : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision collision)
     {
-        if ((((rigidbody.velocity.magnitude <= 0.05f) 
-            || (collision.collider.tag != "ballTag"))
-            || ((mainMenu.soundEnabled != true)
-            || audio.isPlaying)))
-        {
-        }
-        else
+        if (rigidbody.velocity.magnitude > 0.05f && collision.collider.tag == "ballTag" && mainMenu.soundEnabled && !audio.isPlaying)
         {
             audio.PlayOneShot(BallHitSound[UnityEngine.Random.Range(0, 2)]);
         }
-    }
-
-    public void Main()
-    {
     }
 }
