@@ -1594,11 +1594,11 @@ public class ballScript : UnityEngine.MonoBehaviour
 			pauseMenuGoing = true;
 		}
 		int buttonsRaise = 50;
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 125 * mul), (pauseMenuBtnAnimPos + (float)100 - (float)buttonsRaise) * (float)mul, (float)(250 * mul), (float)(50 * mul)), "Settings", mainMenu.buttonStyle))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(mainMenu.SCREEN_WIDTH / 2 - 125 * mul, (pauseMenuBtnAnimPos + 100f - buttonsRaise) * mul, 250 * mul, 50 * mul), "Settings", mainMenu.buttonStyle))
 		{
 			showSettingsGui = true;
 		}
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(mainMenu.SCREEN_WIDTH / 2 - 125 * mul), (pauseMenuBtnAnimPos + (float)150 - (float)buttonsRaise) * (float)mul, (float)(250 * mul), (float)(50 * mul)), "Quit to Main Menu", mainMenu.buttonStyle))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(mainMenu.SCREEN_WIDTH / 2 - 125 * mul, (pauseMenuBtnAnimPos + 150f - buttonsRaise) * mul, 250 * mul, 50 * mul), "Quit to Main Menu", mainMenu.buttonStyle))
 		{
 			showQuitMessage = true;
 		}
@@ -1747,7 +1747,7 @@ public class ballScript : UnityEngine.MonoBehaviour
 			color3.a = 0;
 			UnityEngine.GUI.color = color3;
 		}
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, mainMenu.SCREEN_WIDTH, mainMenu.SCREEN_HEIGHT), startup.blackFill);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0f, 0f, mainMenu.SCREEN_WIDTH, mainMenu.SCREEN_HEIGHT), startup.blackFill);
 		UnityEngine.Color color5 = UnityEngine.GUI.color;
 		color5.a = 1f;
 		UnityEngine.GUI.color = color5;

@@ -382,7 +382,7 @@ public class mainMenu : MonoBehaviour
         iPhoneKeyboard.hideInput = true;
         // Maps native layout units to real pixels per axis. With SCREEN_WIDTH 480 on a
         // 960-pixel-wide screen, the x scale is 2.
-        Vector3 vector = new Vector3((float)((float)Screen.width / this.nativeWidth), (float)((float)Screen.height / this.nativeHeight), 1f);
+        Vector3 vector = new Vector3(Screen.width / this.nativeWidth, Screen.height / this.nativeHeight, 1f);
         this.guiMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, vector);
         gameMode = GAME_MODE.SINGLE_PLAYER_CHALLENGE;
         this.loadSaveData();
@@ -390,9 +390,9 @@ public class mainMenu : MonoBehaviour
         this.cameraParentObjTransform = GameObject.Find("camParentMainMenu").transform;
         // Fixed menu pose for the camera rig. Update's sway later oscillates around these same
         // numbers: 46, -17 and the angles 39 and 306.
-        this.cameraParentObjTransform.position = new Vector3((float)46, 39.5f, (float)-17);
+        this.cameraParentObjTransform.position = new Vector3(46f, 39.5f, -17f);
         Quaternion quaternion = this.cameraParentObjTransform.rotation;
-        quaternion.eulerAngles = new Vector3((float)39, (float)306, (float)0);
+        quaternion.eulerAngles = new Vector3(39f, 306f, 0f);
         this.cameraParentObjTransform.rotation = quaternion;
         // Setting the parent keeps the camera's world position, so it gets a local offset; Update
         // then eases that offset and rotation to zero, which gives a fly-in.
@@ -575,7 +575,7 @@ public class mainMenu : MonoBehaviour
         // Any stored value other than 0 counts as enabled.
         mainMenu.soundEnabled = PlayerPrefs.GetInt("soundEnabled", 1) == 0 ? false : true;
         mainMenu.musicVol = PlayerPrefs.GetInt("musicVol", 3);
-        mainMenu.powderAmount = PlayerPrefs.GetFloat("powderAmount", (float)0);
+        mainMenu.powderAmount = PlayerPrefs.GetFloat("powderAmount", 0f);
         mainMenu.totalBallsPocketed = PlayerPrefs.GetInt("totalBallsPocketed", 0);
         mainMenu.totalTimePlayed = PlayerPrefs.GetInt("totalTimePlayed", 0);
         mainMenu.totalGamesPlayed = PlayerPrefs.GetInt("totalGamesPlayed", 0);
@@ -589,7 +589,7 @@ public class mainMenu : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        if (!((double)Time.timeSinceLevelLoad < 0.2))
+        if (!(Time.timeSinceLevelLoad < 0.2))
         {
             this.cameraObjTransform.localPosition = Vector3.SmoothDamp(this.cameraObjTransform.localPosition, Vector3.zero, ref this.camAnimPosVel, 0.8f);
             // Each Euler axis eases separately with SmoothDampAngle, so a wrap past 360 takes the
@@ -609,7 +609,7 @@ public class mainMenu : MonoBehaviour
             vector3.z = Mathf.SmoothDampAngle(this.cameraObjTransform.localRotation.eulerAngles.z, 0f, ref this.camAnimRotVel.z, 0.4f);
             quaternion3.eulerAngles = vector3;
             this.cameraObjTransform.localRotation = quaternion3;
-            if (!((double)Time.timeSinceLevelLoad < 1.5))
+            if (!(Time.timeSinceLevelLoad < 1.5))
             {
                 // sway swings within ±1.3 degrees. wobble = 1.69 · sin · cos = 0.845 · sin(2t), so
                 // yaw and roll wobble twice as fast, with an amplitude of up to 0.845.
@@ -687,7 +687,7 @@ public class mainMenu : MonoBehaviour
             {
                 GUI.Label(new Rect((float)(mainMenu.SCREEN_WIDTH - 200 * mainMenu.mul >> 1), (float)(mainMenu.SCREEN_HEIGHT - 50 * mainMenu.mul), (float)(200 * mainMenu.mul), (float)(40 * mainMenu.mul)), "Processing...", mainMenu.middleAlignBigText);
                 // The spinner turns 180 degrees per second of frame time.
-                this.spinnerRotAngle += (float)180 * Time.deltaTime;
+                this.spinnerRotAngle += 180f * Time.deltaTime;
                 GUIUtility.RotateAroundPivot(this.spinnerRotAngle, new Vector2(this.spinnerRect.x + this.spinnerRect.width / 2, this.spinnerRect.y + this.spinnerRect.height / 2));
                 GUI.DrawTexture(this.spinnerRect, this.spinnerRoundTex);
                 // GUI.matrix is reset to guiMatrix at the top of every call, so clearing it here
@@ -703,12 +703,12 @@ public class mainMenu : MonoBehaviour
                 return;
             }
             // The buttons start sliding only after 0.2 s, together with the camera fly-in.
-            if ((double)Time.timeSinceLevelLoad > 0.2000000029802322)
+            if (Time.timeSinceLevelLoad >= 0.2f)
                 this.btnAnimValue = Mathf.SmoothDamp(this.btnAnimValue, this.btnAnimTarget, ref this.btnAnimVel, 0.4f);
             this.gameNamePos = Mathf.SmoothDamp(this.gameNamePos, this.nextGameNamePos, ref this.gameNameVel, 0.4f);
             // The title is skipped while it is within 5 units of its hidden position, so no
             // off-screen draw is made.
-            if (!((double)this.gameNamePos <= (double)this.gameNameOutPos + 5))
+            if (!(this.gameNamePos <= this.gameNameOutPos + 5))
                 GUI.DrawTexture(new Rect(this.gameNamePos, (float)(10 * mul), (float)this.gameNameTex.width, (float)this.gameNameTex.height), this.gameNameTex);
             switch (this.curScreen)
             {
@@ -770,7 +770,7 @@ public class mainMenu : MonoBehaviour
         {
             this.curScreen = CUR_SCREEN.INSTRUCTIONS;
             this.nextGameNamePos = this.gameNameOutPos;
-            this.instructionsScrollVec.y = (float)0;
+            this.instructionsScrollVec.y = 0f;
             this.instructionsScrollVal = 0f;
             this.helpTopEase = false;
             this.helpBottomEase = false;
@@ -1139,11 +1139,11 @@ public class mainMenu : MonoBehaviour
     {
         if (!Input.GetMouseButton(0))
         {
-            if (this.instructionsScrollVec.y < (float)0)
+            if (this.instructionsScrollVec.y < 0f)
             {
-                this.instructionsScrollVec.y = Mathf.SmoothDamp(this.instructionsScrollVec.y, (float)0, ref this.helpEaseVel, 0.45f);
+                this.instructionsScrollVec.y = Mathf.SmoothDamp(this.instructionsScrollVec.y, 0f, ref this.helpEaseVel, 0.45f);
             }
-            else if ((double)this.instructionsScrollVec.y > (double)this.instructionsTextHeight - (double)this.instScrollArea.y)
+            else if (this.instructionsScrollVec.y > this.instructionsTextHeight - this.instScrollArea.y)
             {
                 this.instructionsScrollVec.y = Mathf.SmoothDamp(this.instructionsScrollVec.y, (float)this.instructionsTextHeight - this.instScrollArea.y, ref this.helpEaseVel, 0.4f);
             }
@@ -1153,7 +1153,7 @@ public class mainMenu : MonoBehaviour
         GUI.BeginGroup(new Rect((float)(mainMenu.SCREEN_WIDTH - 400 * mainMenu.mul >> 1), (float)(40 * mainMenu.mul), this.instScrollArea.x, this.instScrollArea.y));
         // Section headings are drawn in orange at fixed offsets 0, 360 and 520 × mul in text
         // coordinates; the colour is set back to white because the style is shared.
-        mainMenu.leftAlignBigText.normal.textColor = new Color(1f, 0.54f, (float)0, 1f);
+        mainMenu.leftAlignBigText.normal.textColor = new Color(1f, 0.54f, 0f, 1f);
         GUI.Label(new Rect((float)0, 0 - this.instructionsScrollVec.y, this.instScrollArea.x - (float)(20 * mainMenu.mul), (float)(30 * mainMenu.mul)), "Time Trial", mainMenu.leftAlignBigText);
         GUI.Label(new Rect((float)0, (float)(360 * mainMenu.mul) - this.instructionsScrollVec.y, this.instScrollArea.x - (float)(20 * mainMenu.mul), (float)(30 * mainMenu.mul)), "Challenge Mode", mainMenu.leftAlignBigText);
         GUI.Label(new Rect((float)0, (float)(520 * mainMenu.mul) - this.instructionsScrollVec.y, this.instScrollArea.x - (float)(20 * mainMenu.mul), (float)(30 * mainMenu.mul)), "Pass And Play Mode", mainMenu.leftAlignBigText);
@@ -1167,7 +1167,7 @@ public class mainMenu : MonoBehaviour
         {
             GUI.DrawTexture(new Rect((float)(mainMenu.SCREEN_WIDTH - 400 * mainMenu.mul >> 1) + this.instScrollArea.x - (float)(9 * mainMenu.mul), (float)(41 * mainMenu.mul), (float)(8 * mainMenu.mul), (float)(70 * mainMenu.mul) + Mathf.Clamp(this.instructionsScrollVec.y, (float)(-62 * mainMenu.mul), (float)0)), this.scrollbarFront);
         }
-        else if ((double)this.instructionsScrollVec.y > (double)this.instructionsTextHeight - (double)this.instScrollArea.y + 1.0)
+        else if (this.instructionsScrollVec.y > this.instructionsTextHeight - this.instScrollArea.y + 1f)
         {
             GUI.DrawTexture(new Rect((float)(mainMenu.SCREEN_WIDTH - 400 * mainMenu.mul >> 1) + this.instScrollArea.x - (float)(9 * mainMenu.mul), (float)(41 * mainMenu.mul) + (this.instScrollArea.y - (float)(72 * mainMenu.mul)) + Mathf.Clamp(this.instructionsScrollVec.y - ((float)this.instructionsTextHeight - this.instScrollArea.y), (float)0, (float)(62 * mainMenu.mul)), (float)(8 * mainMenu.mul), (float)(70 * mainMenu.mul) - Mathf.Clamp(this.instructionsScrollVec.y - ((float)this.instructionsTextHeight - this.instScrollArea.y), (float)0, (float)(62 * mainMenu.mul))), this.scrollbarFront);
         }
@@ -1243,12 +1243,12 @@ public class mainMenu : MonoBehaviour
         // mul in either direction; a smaller one is cleared, so the text stays where it was let go.
         if (!Input.GetMouseButton(0))
         {
-            if ((double)this.instructionsScrollVal > (double)2 * (double)mul)
+            if (this.instructionsScrollVal > 2 * mul)
             {
                 this.helpTopEase = false;
                 this.helpBottomEase = true;
             }
-            else if ((double)this.instructionsScrollVal < (double)-2 * (double)mul)
+            else if (this.instructionsScrollVal < -2 * mul)
             {
                 this.helpTopEase = true;
                 this.helpBottomEase = false;
@@ -1258,13 +1258,13 @@ public class mainMenu : MonoBehaviour
             if (this.helpTopEase)
             {
                 this.instructionsScrollVal /= 1.1f;
-                if ((double)this.instructionsScrollVal > (double)0)
+                if (this.instructionsScrollVal > 0)
                     this.instructionsScrollVal = 0f;
             }
             else if (this.helpBottomEase)
             {
                 this.instructionsScrollVal /= 1.1f;
-                if ((double)this.instructionsScrollVal < (double)0)
+                if (this.instructionsScrollVal < 0)
                     this.instructionsScrollVal = 0f;
             }
             else
@@ -1272,7 +1272,7 @@ public class mainMenu : MonoBehaviour
         }
         // Inside the limits the full delta applies. In overscroll only a third applies, which
         // gives resistance: a 9-pixel drag past the top moves 3.
-        if (this.instructionsScrollVec.y >= (float)0 && (double)this.instructionsScrollVec.y <= (double)this.instructionsTextHeight - (double)this.instScrollArea.y)
+        if (this.instructionsScrollVec.y >= 0 && this.instructionsScrollVec.y <= this.instructionsTextHeight - this.instScrollArea.y)
             this.instructionsScrollVec.y = this.instructionsScrollVec.y + this.instructionsScrollVal;
         else
             this.instructionsScrollVec.y = this.instructionsScrollVec.y + this.instructionsScrollVal / 3f;
